@@ -83,7 +83,7 @@ namespace paraCraft2
                 this.vcg = hull.vcg * 3.28084;
                 this.epsilon = hull.thrust_angle;
                 this.lce = hull.lce * 3.28084;
-                this.vce = hull.vce * 3.2808;
+                this.vce = hull.vce * 3.28084;
                 this.crossArea = hull.cross_area * 10.7639;
                 this.vcp = hull.vcp * 3.28084;
             }
@@ -168,7 +168,7 @@ namespace paraCraft2
             Boolean trimChecked = false;
             // Each check sets its flag only when the value is inside its range.
             if (rnV < 1) commentCollectiveString = "Froude volume <1. "; else rnVChecked = true;
-            if (rnC < 0.6 || rnC > 13) commentCollectiveString = "Speed coefficient out of boundary limits. "; else rnCChecked = true;
+            if (rnC < 0.6 || rnC > 13) commentCollectiveString += "Speed coefficient out of boundary limits. "; else rnCChecked = true;
             double cv = resultados.lambda_ratio;
             if (cv >= 4) commentCollectiveString += "\nWetted length to beam ratio out of boundary limits. "; else cvChecked = true;
             double trim_result_b = resultados.trim;

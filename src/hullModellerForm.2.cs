@@ -330,7 +330,7 @@ namespace paraCraft2
                 {
                     // Only surface failures are reported to the user, and the message includes the
                     // exception text. Other preview failures are silently ignored.
-                    MessageBox.Show("Unable to create surfaces. Please check your parameters!\\n" + error);
+                    MessageBox.Show("Unable to create surfaces. Please check your parameters!\n" + error);
                 }
 
                 // Propellers and rudders are previewed only while surfaces are shown. The half
@@ -445,7 +445,7 @@ namespace paraCraft2
                     + "Deadrise at transom\t\t" + Math.Round(parameters.beta, 2).ToString() + " deg\r\n"
                     + "x location\t\t\t" + Math.Round(parameters.bxpos, 2).ToString() + " m\r\n"
                     + "Deadrise at x loc.\t\t" + Math.Round(parameters.bx, 2).ToString() + " deg\r\n"
-                    + "Rocker angle\t\t" + Math.Round(parameters.ar, 2).ToString() + " m\r\n";
+                    + "Rocker angle\t\t" + Math.Round(parameters.ar, 2).ToString() + " deg\r\n";
             }
             else
             {
@@ -461,7 +461,7 @@ namespace paraCraft2
                     + "Deadrise at transom\t\t" + Math.Round(parameters.beta, 2).ToString() + " deg\r\n"
                     + "x location\t\t\t" + Math.Round(parameters.bxpos, 2).ToString() + " ft\r\n"
                     + "Deadrise at x loc.\t\t" + Math.Round(parameters.bx, 2).ToString() + " deg\r\n"
-                    + "Rocker angle\t\t" + Math.Round(parameters.ar, 2).ToString() + " ft\r\n";
+                    + "Rocker angle\t\t" + Math.Round(parameters.ar, 2).ToString() + " deg\r\n";
             }
 
             hulldim_report.Text = report;

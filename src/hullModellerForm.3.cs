@@ -623,7 +623,7 @@ namespace paraCraft2
             //Forefoot, rockers & stem
             forefoot_input.Text = Math.Round(100 * parametersFromFile.forefootx / parametersFromFile.loa,2).ToString();
             rocker_input.Text = parametersFromFile.ar.ToString();
-            stemAngle_input.Text = parametersFromFile.ar.ToString();
+            stemAngle_input.Text = parametersFromFile.ak.ToString();
 
 
             // Side Info
@@ -650,8 +650,9 @@ namespace paraCraft2
 
             //Deadrise
             bx_input.Text = parametersFromFile.bx.ToString();
-            // The deadrise location is shown as a percentage of LOA, like the forefoot.
-            bxLocation_input.Text = Math.Round(100 * parametersFromFile.bxpos / parametersFromFile.loa,2).ToString();
+            // The deadrise location is shown as a percentage of the chine length lc, as
+            // updateGeometry makes it.
+            bxLocation_input.Text = Math.Round(100 * parametersFromFile.bxpos / parametersFromFile.lc,2).ToString();
             beta_input.Text = parametersFromFile.beta.ToString();
 
 

@@ -9,6 +9,102 @@ namespace paraCraft2
 {
     public partial class hullModellerForm : Form
     {
+        // Values read from the form by parseValues. Percent inputs are held as fractions.
+        private double loa_inputval, bmax_inputval, hk_inputval, foreFoot_inputval, rocker_inputval, stemAngle_inputval;
+        private double bt_inputval, maxBeamPos_inputval, ht_inputval, bowFullness_inputval;
+        private double lc_inputval, hc_inputval, bc_inputval, cflat_inputval, chineAngle_inputval, chineFullness_inputval;
+        private double bx_inputval, xLocation_inputval, beta_inputval;
+        private double sideCurvatureY_inputval, sideCurvatureZ_inputval, sideChineWidth_inputval, sideChineDepth_inputval;
+        private double stepPos_inputval, stepDepth_inputval, stepAngle_inputval;
+        private int numOfStations_inputval;
+        private double waterlineDistance_inputval, buttockDistance_inputval;
+        private double tunnelDiameter_inputval, thrusterLongPos_inputval, thrusterVertPos_inputval, shaftAngle_inputval;
+        private double discDiameter_inputval, discDistFromTransom_inputval, discDistFromCL_inputval, discHubZ_inputval, shaftDiameter_inputval, discThickness_inputval;
+        private double rudderBladeChord_inputval, rudderBladeSpan_inputval, rudderBalance_inputval, rudderRake_inputval, rudderRadius_inputval;
+        private double rudderDistFromTransom_inputval, rudderDistFromCL_inputval, rudderThickness_inputval, rudderShaftDiameter_inputval, rudderShaftLength_inputval;
+        private bool stemIsStraight_inputval, sideIsCurved_inputval, sideHasChine_inputval, sideHasStep_inputval;
+        private bool hasBowThruster_inputval, hasProps_inptuval, hasRudders_inputval;
+        private bool chinever2 = false, forefoot2 = false;
+
+        // Limits of the inputs, the same defaults as resetLimits_button_Click.
+        private double minForefoot = 0.6, maxForefoot = 1;
+        private double minRocker = -5, maxRocker = 5;
+        private double minStemAngle = 35, maxStemAngle = 90;
+        private double minLc = 0.8, maxLc = 1;
+        private double minHc = 0.3, maxHc = 0.9;
+        private double minBc = 0.8, maxBc = 1;
+        private double minChineFlat = 0.04, maxChineFlat = 0.05;
+        private double minChineAngle = -5, maxChineAngle = 5;
+        private double minChineFullness = 0.5, maxChineFullness = 0.9;
+        private double minXLocation = 0.3, maxXLocation = 0.6;
+        private double minBx = 10, maxBx = 35;
+        private double minBeta = 10, maxBeta = 35;
+        private double minBt = 0.8, maxBt = 1.0;
+        private double minMaxBeamPos = 0.5, maxMaxBeamPos = 0.85;
+        private double minHt = 0.5, maxHt = 1.0;
+        private double minBowFullness = 0.5, maxBowFullness = 0.8;
+        private double minSideCurvatureY = 0, maxSideCurvatureY = 0.05;
+        private double minSideCurvatureZ = -0.2, maxSideCurvatureZ = 0.2;
+        private double minStepPos = 0, maxStepPos = 100;
+        private double minStepDepth = 0, maxStepDepth = 100;
+        private double minSideChineDepth = 0, maxSideCHineDepth = 100;
+        private double minThrusterLongPos = 0, maxThrusterLongPos = 100;
+        private double minThrusterVertPos = 0, maxThrusterVertPos = 100;
+
+        private hullParameters parameters;
+        private planinghull pHull;
+        private RhinoDoc doc;
+
+        // Preview caches, one per kind of drawing, so each can be cleared on its own.
+        private PreviewDisplayConduit srfDisplay, analysisDisplay, gearDisplay, rudderDisplay;
+        private PreviewDisplayConduit crvDisplay, stDisplay, wlDisplay, buttockDisplay;
+
+        private System.Drawing.Color srfColor = System.Drawing.Color.LightSteelBlue;
+        private System.Drawing.Color gearColor = System.Drawing.Color.DimGray;
+        private System.Drawing.Color stationsColor = System.Drawing.Color.Blue;
+        private System.Drawing.Color wlColor = System.Drawing.Color.Green;
+        private System.Drawing.Color buttockColor = System.Drawing.Color.Magenta;
+        // Matches the transparency slider's starting value of 0 (opaque).
+        private double srfTransparency = 0.0;
+
+        // Ids of the objects drawn into the document, so a new draw replaces them.
+        private System.Guid keel_guid, forefoot_guid, sheer_guid, innerChine_guid, outChine_guid, transomSection_guid, basicHullSurfaces_guid;
+        private System.Guid[] sideChine_guid = new System.Guid[2];
+        private System.Guid[] gear_guids = new System.Guid[4];
+        private System.Guid[] rudder_guids = new System.Guid[4];
+        private System.Guid[] stations_guid = new System.Guid[0];
+        private System.Guid[] waterlines_guid = new System.Guid[0];
+        private System.Guid[] buttocks_guid = new System.Guid[0];
+
+        private planing_hull_modeller.analysisForm analysis;
+        /// <summary>
+        /// Set and cleared by the analysis window while it is open.
+        /// </summary>
+        public bool isAnalysisOn = false;
+        /// <summary>
+        /// Demo mode until the about window validates a licence key.
+        /// </summary>
+        public bool thisIsDemo = true;
+
+        public hullModellerForm()
+        {
+            InitializeComponent();
+
+            doc = RhinoDoc.ActiveDoc;
+            srfDisplay = new PreviewDisplayConduit(doc);
+            analysisDisplay = new PreviewDisplayConduit(doc);
+            gearDisplay = new PreviewDisplayConduit(doc);
+            rudderDisplay = new PreviewDisplayConduit(doc);
+            crvDisplay = new PreviewDisplayConduit(doc);
+            stDisplay = new PreviewDisplayConduit(doc);
+            wlDisplay = new PreviewDisplayConduit(doc);
+            buttockDisplay = new PreviewDisplayConduit(doc);
+
+            // The sliders take the limits before the first build, which draws the default hull.
+            adjustSliderLimits();
+            updateGeometry();
+        }
+
         /// <summary>
         /// Reads every field on the form into its *_inputval field. Percent fields are scaled to
         /// fractions, and most values are clamped to their min/max fields. When clamping changes a
@@ -392,17 +488,17 @@ namespace paraCraft2
             // stepAngle_input above is replaced here.
             stepAngle_inputval = stepAngle_bar.Value;
 
-            // The thruster position is not scaled by 0.01 above. The slider takes the clamped
-            // value truncated to a whole number.
+            // The thruster position is not scaled by 0.01 above, so the box shows the clamped
+            // value as it is, and the slider takes it truncated to a whole number.
             if (thrusterLongPos_inputval < minThrusterLongPos)
             {
                 thrusterLongPos_inputval = minThrusterLongPos;
-                thrusterLongPos_input.Text = (100.0 * thrusterLongPos_inputval).ToString();
+                thrusterLongPos_input.Text = thrusterLongPos_inputval.ToString();
             }
             if (thrusterLongPos_inputval > maxThrusterLongPos)
             {
                 thrusterLongPos_inputval = maxThrusterLongPos;
-                thrusterLongPos_input.Text = (100.0 * thrusterLongPos_inputval).ToString();
+                thrusterLongPos_input.Text = thrusterLongPos_inputval.ToString();
             }
             thrusterLongPos_bar.Value = (int)thrusterLongPos_inputval;
 
@@ -411,12 +507,12 @@ namespace paraCraft2
             if (thrusterVertPos_inputval < minThrusterVertPos)
             {
                 thrusterVertPos_inputval = minThrusterVertPos;
-                thrusterVerticalPos_input.Text = (100.0 * thrusterVertPos_inputval).ToString();
+                thrusterVerticalPos_input.Text = thrusterVertPos_inputval.ToString();
             }
             if (thrusterVertPos_inputval > maxThrusterVertPos)
             {
                 thrusterVertPos_inputval = maxThrusterVertPos;
-                thrusterVerticalPos_input.Text = (100.0 * thrusterVertPos_inputval).ToString();
+                thrusterVerticalPos_input.Text = thrusterVertPos_inputval.ToString();
             }
             thrusterVerticalPos_bar.Value = (int)thrusterVertPos_inputval;
         }

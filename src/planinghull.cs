@@ -96,17 +96,15 @@ namespace paraCraft2
             bmax_point = new Point3d(bmax_pos, bmax * 0.5, s * bmax_pos + ht);
 
             double bx_ticos_inner = Math.Tan(beta * Math.PI / 180) * (0.5 * bc - chine_flat);
-            // Here the rise tan(ar) is divided by forefootx, whereas k0 multiplies by it. A zero
-            // forefootx gives an infinite Z.
-            double ar_ticos = Math.Tan(ar * Math.PI / 180) / forefootx;
+            // The rocker rise at X=0 is tan(ar) times forefootx, the height of the keel point k0.
+            double ar_ticos = Math.Tan(ar * Math.PI / 180) * forefootx;
             double c0_ordZ_i = bx_ticos_inner + ar_ticos;
             // Inner chine points lie chine_flat inboard of the chine half-beam 0.5*bc. A
             // chine_flat larger than 0.5*bc pushes them across the centreline.
             c0_i = new Point3d(0, 0.5 * bc - chine_flat, c0_ordZ_i);
 
-            // The same division uses forefootx - bxpos, so bxpos equal to forefootx makes c1_i
-            // infinite.
-            ar_ticos = Math.Tan(ar * System.Math.PI / 180) / (forefootx - bxpos);
+            // At X=bxpos the rocker rise is tan(ar) times the distance to the forefoot point.
+            ar_ticos = Math.Tan(ar * System.Math.PI / 180) * (forefootx - bxpos);
             bx_ticos_inner = Math.Tan(bx * Math.PI / 180) * (0.5 * bc - chine_flat);
             double c1_ordZ_i = bx_ticos_inner + ar_ticos;
             c1_i = new Point3d(bxpos, 0.5 * bc - chine_flat, c1_ordZ_i);
