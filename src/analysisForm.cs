@@ -56,10 +56,10 @@ namespace planing_hull_modeller
         /// </summary>
         public void showHydrostatics()
         {
-            planinghull pHull = modeller.getCurrentGeometry();
-            hydro = new hydrostaticsSolver(pHull.getBasicHullModel(), read(density_input), RhinoDoc.ActiveDoc.ModelAbsoluteTolerance);
+            hydro = null;
             try
             {
+                hydro = new hydrostaticsSolver(modeller.getCurrentGeometry().getBasicHullModel(), read(density_input), RhinoDoc.ActiveDoc.ModelAbsoluteTolerance);
                 if (weight_option.Checked)
                     hydro.solveWithWeight(read(weight_input), (int)read(iterations_input));
                 else
@@ -68,14 +68,14 @@ namespace planing_hull_modeller
             }
             catch (Exception e)
             {
+                hydro = null;
                 summary_output.Text = "Unable to calculate hydrostatics: " + e.Message;
             }
         }
 
         /// <summary>
-        /// The boat for Savitsky, from the hull, its parameters and the last hydrostatics. The
-        /// shaft length is taken along the shaft line over the disc's distance from the transom,
-        /// discLongPos / cos(shaftAngle).
+        /// The boat for Savitsky, from the hull, its parameters and the last hydrostatics. Rudders
+        /// and shafts come in pairs when the hull has them.
         /// </summary>
         public Boat getBoat()
         {
@@ -104,7 +104,13 @@ namespace planing_hull_modeller
 
             b.shafts.units = p.units;
             b.shafts.num = p.hasPropellers ? 2 : 0;
-            b.shafts.length = p.discLongPos / Math.Cos(p.shaftAngle * Math.PI / 180);
+            if (p.hasPropellers)
+            {
+                // The drawn shaft runs from the disc to the bottom; its length along the shaft
+                // line is its extent in X over cos(shaft angle).
+                Rhino.Geometry.BoundingBox sb = pHull.getShaftGear()[0].GetBoundingBox(true);
+                b.shafts.length = (sb.Max.X - sb.Min.X) / Math.Cos(p.shaftAngle * Math.PI / 180);
+            }
             b.shafts.diameter = p.shaftDiameter;
 
             b.struts.units = p.units;
@@ -126,8 +132,16 @@ namespace planing_hull_modeller
             showHydrostatics();
         }
 
+        bool hydrostaticsMissing()
+        {
+            bool missing = hydro == null || !(hydro.getWeight() > 0);
+            if (missing) MessageBox.Show("No hydrostatics for this hull: calculate them first.");
+            return missing;
+        }
+
         private void resistance_button_Click(object sender, EventArgs e)
         {
+            if (hydrostaticsMissing()) return;
             double from = read(speedFrom_input), to = read(speedTo_input), step = read(speedStep_input);
             if (step <= 0 || from <= 0 || to < from)
             {
@@ -136,7 +150,14 @@ namespace planing_hull_modeller
             }
             // Savitsky wants the density as a mass: lb/ft³ is turned into slug/ft³.
             double density = isMetric() ? read(density_input) : read(density_input) / 32.174;
-            Savitsky savitsky = new Savitsky(getBoat(), density, read(viscosity_input), read(dcf_input), read(mFactor_input),
+            Boat boat;
+            try { boat = getBoat(); }
+            catch (Exception error)
+            {
+                MessageBox.Show("Unable to read the shafts from the hull.\n" + error.Message);
+                return;
+            }
+            Savitsky savitsky = new Savitsky(boat, density, read(viscosity_input), read(dcf_input), read(mFactor_input),
                 read(cd_input), read(margin_input), read(opc_input), blountFox_option.Checked);
 
             resistance_grid.Rows.Clear();
@@ -149,13 +170,14 @@ namespace planing_hull_modeller
                     r.effective_power, r.shaft_power, r.power, r.cr_trim };
                 object[] row = new object[values.Length + 1];
                 for (int i = 0; i < values.Length; i++) row[i] = Math.Round(values[i], 2).ToString();
-                row[values.Length] = r.comments.Replace("\n", " ").Trim();
+                row[values.Length] = string.Join(" ", r.comments.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries));
                 resistance_grid.Rows.Add(row);
             }
         }
 
         private void motions_button_Click(object sender, EventArgs e)
         {
+            if (hydrostaticsMissing()) return;
             planinghull pHull = modeller.getCurrentGeometry();
             // The motions formulas work in m and kg; imperial values are converted and back.
             double ft = isMetric() ? 1 : 0.3048, lb = isMetric() ? 1 : 0.453592;

@@ -876,10 +876,10 @@ namespace paraCraft2
             this.label25.AutoSize = true;
             this.label25.Location = new Point(6, 253);
             this.label25.Name = "label25";
-            this.label25.Text = "Step depth (% transom height)";
+            this.label25.Text = "Sheer aft of step (% transom height)";
             this.stepDepth_input.Location = new Point(190, 250);
             this.stepDepth_input.Name = "stepDepth_input";
-            this.stepDepth_input.Text = "5";
+            this.stepDepth_input.Text = "80";
             this.stepDepth_input.Leave += new EventHandler(this.inputBoxHandler);
             this.stepDepth_bar.AutoSize = false;
             this.stepDepth_bar.Location = new Point(310, 248);
@@ -887,7 +887,7 @@ namespace paraCraft2
             this.stepDepth_bar.Name = "stepDepth_bar";
             this.stepDepth_bar.Size = new Size(156, 26);
             this.stepDepth_bar.TickStyle = TickStyle.None;
-            this.stepDepth_bar.Value = 5;
+            this.stepDepth_bar.Value = 80;
             this.stepDepth_bar.Scroll += new EventHandler(this.barHandler);
             this.label26.AutoSize = true;
             this.label26.Location = new Point(6, 283);

@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.Linq;
 using Rhino.DocObjects;
 using Rhino.Geometry;
@@ -65,24 +67,26 @@ namespace Rhino.Display
     }
 
     /// <summary>
-    /// Draws geometry into the view's picture through a fixed orthographic projection. Filled
-    /// triangles are gathered and painted far to near when the frame ends; lines, points and dots
-    /// are then drawn over them in the order they were asked for.
+    /// Draws geometry into the view's picture through a fixed orthographic projection. What is
+    /// asked for is gathered and painted when the frame ends: triangles into a depth buffer (the
+    /// opaque ones first, then the transparent ones far to near), then lines, points and dots
+    /// over them in the order they were asked for.
     /// </summary>
     public class DisplayPipeline
     {
-        readonly Graphics g;
-        readonly Projection proj;
-        readonly List<Tuple<double, PointF[], Color>> fills = new List<Tuple<double, PointF[], Color>>();
-        readonly List<Action> strokes = new List<Action>();
+        class Fill { public PointF[] P; public double[] Z; public Color C; }
 
-        internal DisplayPipeline(Graphics g, Projection proj) { this.g = g; this.proj = proj; }
+        readonly Projection proj;
+        readonly List<Fill> fills = new List<Fill>();
+        readonly List<Action<Graphics>> strokes = new List<Action<Graphics>>();
+
+        internal DisplayPipeline(Projection proj) { this.proj = proj; }
 
         public void DrawCurve(Curve curve, Color color, int thickness)
         {
             if (curve == null || curve.Points.Count < 2) return;
             PointF[] pts = curve.Points.Select(proj.ToScreen).ToArray();
-            strokes.Add(() => { using (var pen = new Pen(color, Math.Max(1, thickness))) g.DrawLines(pen, pts); });
+            strokes.Add(g => { using (var pen = new Pen(color, Math.Max(1, thickness))) g.DrawLines(pen, pts); });
         }
 
         /// <summary>The edges of the faces' triangles (each drawn once); wireDensity is not used.</summary>
@@ -101,7 +105,7 @@ namespace Rhino.Display
                             segs.Add(new[] { proj.ToScreen(f.Vertices[a]), proj.ToScreen(f.Vertices[b]) });
                     }
             }
-            strokes.Add(() => { using (var pen = new Pen(color, 1)) foreach (PointF[] s in segs) g.DrawLine(pen, s[0], s[1]); });
+            strokes.Add(g => { using (var pen = new Pen(color, 1)) foreach (PointF[] s in segs) g.DrawLine(pen, s[0], s[1]); });
         }
 
         public void DrawPoint(Point3d point, PointStyle style, int radius, Color color)
@@ -109,7 +113,7 @@ namespace Rhino.Display
             PointF p = proj.ToScreen(point);
             float r = Math.Max(1, radius);
             var box = new RectangleF(p.X - r, p.Y - r, 2 * r, 2 * r);
-            strokes.Add(() =>
+            strokes.Add(g =>
             {
                 using (var pen = new Pen(color, 1))
                 using (var brush = new SolidBrush(color))
@@ -130,7 +134,6 @@ namespace Rhino.Display
         {
             if (brep == null || material == null) return;
             int alpha = (int)Math.Round(255 * (1 - Math.Max(0, Math.Min(1, material.Transparency))));
-            if (alpha == 0) return;
             Color c = material.Diffuse;
             foreach (Point3d[] t in brep.AllTriangles())
             {
@@ -148,13 +151,8 @@ namespace Rhino.Display
             bool colored = mesh.VertexColors.Count == mesh.Vertices.Count;
             foreach (int[] t in mesh.Triangles)
             {
-                Color c = Color.Gray;
-                if (colored)
-                {
-                    Color a = mesh.VertexColors[t[0]], b = mesh.VertexColors[t[1]], d = mesh.VertexColors[t[2]];
-                    c = Color.FromArgb((a.A + b.A + d.A) / 3, (a.R + b.R + d.R) / 3, (a.G + b.G + d.G) / 3, (a.B + b.B + d.B) / 3);
-                }
-                AddFill(new[] { mesh.Vertices[t[0]], mesh.Vertices[t[1]], mesh.Vertices[t[2]] }, c);
+                int M(Func<Color, int> k) => colored ? t.Sum(i => k(mesh.VertexColors[i])) / 3 : k(Color.Gray);
+                AddFill(t.Select(i => mesh.Vertices[i]).ToArray(), Color.FromArgb(M(c => c.A), M(c => c.R), M(c => c.G), M(c => c.B)));
             }
         }
 
@@ -163,18 +161,18 @@ namespace Rhino.Display
         {
             PointF p = proj.ToScreen(worldPosition);
             text = text ?? "";
-            strokes.Add(() =>
+            strokes.Add(g =>
             {
                 using (var font = new Font(FontFamily.GenericSansSerif, 8f))
                 using (var back = new SolidBrush(dotColor))
                 using (var fore = new SolidBrush(textColor))
-                using (var path = new System.Drawing.Drawing2D.GraphicsPath())
+                using (var path = new GraphicsPath())
                 {
                     SizeF s = g.MeasureString(text, font);
-                    float w = Math.Max(s.Width + 6, s.Height + 2), h = s.Height + 2, d = h;
+                    float w = Math.Max(s.Width + 6, s.Height + 2), h = s.Height + 2;
                     float x = p.X - w / 2, y = p.Y - h / 2;
-                    path.AddArc(x, y, d, d, 90, 180);
-                    path.AddArc(x + w - d, y, d, d, 270, 180);
+                    path.AddArc(x, y, h, h, 90, 180);
+                    path.AddArc(x + w - h, y, h, h, 270, 180);
                     path.CloseFigure();
                     g.FillPath(back, path);
                     g.DrawString(text, font, fore, p.X - s.Width / 2, p.Y - s.Height / 2);
@@ -184,20 +182,65 @@ namespace Rhino.Display
 
         void AddFill(Point3d[] t, Color c)
         {
-            if (c.A == 0) return;
-            fills.Add(Tuple.Create(proj.Depth(t[0]) + proj.Depth(t[1]) + proj.Depth(t[2]), t.Select(proj.ToScreen).ToArray(), c));
+            if (c.A > 0) fills.Add(new Fill { P = t.Select(proj.ToScreen).ToArray(), Z = t.Select(proj.Depth).ToArray(), C = c });
         }
 
-        /// <summary>Paints the gathered triangles far to near, then the lines, points and dots.</summary>
-        internal void Flush()
+        /// <summary>Paints the background and what was gathered onto the picture.</summary>
+        internal void Flush(Bitmap picture, Color background)
         {
-            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
-            foreach (var f in fills.OrderByDescending(f => f.Item1))
-                using (var brush = new SolidBrush(f.Item3)) g.FillPolygon(brush, f.Item2);
-            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            foreach (Action a in strokes) a();
+            int w = picture.Width, h = picture.Height;
+            var px = Enumerable.Repeat(background.ToArgb(), w * h).ToArray();
+            var depth = Enumerable.Repeat(double.PositiveInfinity, w * h).ToArray();
+            foreach (Fill f in fills.Where(f => f.C.A == 255)) Raster(f, px, depth, w, h);
+            foreach (Fill f in fills.Where(f => f.C.A < 255).OrderByDescending(f => f.Z.Sum())) Raster(f, px, depth, w, h);
+            BitmapData data = picture.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            System.Runtime.InteropServices.Marshal.Copy(px, 0, data.Scan0, px.Length);
+            picture.UnlockBits(data);
+            using (Graphics g = Graphics.FromImage(picture))
+            {
+                g.SmoothingMode = SmoothingMode.AntiAlias;
+                foreach (var a in strokes) a(g);
+            }
             fills.Clear();
             strokes.Clear();
+        }
+
+        /// <summary>
+        /// Fills the pixels whose centres lie in the triangle (edges included, so neighbours leave
+        /// no holes) and are not behind what is there; an opaque triangle writes its depth, a
+        /// transparent one blends. On a tie the later triangle wins.
+        /// </summary>
+        static void Raster(Fill f, int[] px, double[] depth, int w, int h)
+        {
+            double ax = f.P[0].X, ay = f.P[0].Y, bx = f.P[1].X, by = f.P[1].Y, cx = f.P[2].X, cy = f.P[2].Y;
+            double area = (bx - ax) * (cy - ay) - (by - ay) * (cx - ax);
+            if (Math.Abs(area) < 1e-9) return;
+            int x0 = Math.Max(0, (int)Math.Min(ax, Math.Min(bx, cx))), x1 = Math.Min(w - 1, (int)Math.Max(ax, Math.Max(bx, cx)));
+            int y0 = Math.Max(0, (int)Math.Min(ay, Math.Min(by, cy))), y1 = Math.Min(h - 1, (int)Math.Max(ay, Math.Max(by, cy)));
+            // Barycentric weights of a and b are linear in the pixel centre: w = w(x0) + x * step.
+            double dax = (by - cy) / area, dbx = (cy - ay) / area;
+            double za = f.Z[0], zb = f.Z[1], zc = f.Z[2], e = -1e-6;
+            int argb = f.C.ToArgb(), cr = f.C.R, cg = f.C.G, cb = f.C.B;
+            bool opaque = f.C.A == 255;
+            double al = f.C.A / 255.0;
+            for (int y = y0; y <= y1; y++)
+            {
+                double X = x0 + 0.5, Y = y + 0.5;
+                double wa = ((bx - X) * (cy - Y) - (by - Y) * (cx - X)) / area;
+                double wb = ((cx - X) * (ay - Y) - (cy - Y) * (ax - X)) / area;
+                bool inside = false;
+                for (int x = x0, i = y * w + x0; x <= x1; x++, i++, wa += dax, wb += dbx)
+                {
+                    double wc = 1 - wa - wb;
+                    if (wa < e || wb < e || wc < e) { if (inside) break; continue; }
+                    inside = true;
+                    double z = wa * za + wb * zb + wc * zc;
+                    if (z > depth[i]) continue;
+                    if (opaque) { depth[i] = z; px[i] = argb; continue; }
+                    int o = px[i], r = (o >> 16) & 255, g = (o >> 8) & 255, b = o & 255;
+                    px[i] = (255 << 24) | ((int)(r + (cr - r) * al) << 16) | ((int)(g + (cg - g) * al) << 8) | (int)(b + (cb - b) * al);
+                }
+            }
         }
     }
 
@@ -210,13 +253,13 @@ namespace Rhino.Display
         static readonly Vector3d dir = Unit(new Vector3d(1, 1.4, -0.8));      // from the eye into the scene
         static readonly Vector3d right = Unit(Vector3d.CrossProduct(dir, Vector3d.ZAxis));
         static readonly Vector3d up = Unit(Vector3d.CrossProduct(right, dir));
-        internal readonly Vector3d Light = Unit(dir + right * -0.3 - up * 0.5);
-        readonly double scale, cx, cy, width, height;
+        internal readonly Vector3d Light = Unit(dir - right * 0.3 - up * 0.5);
+        readonly double scale = 1, cx, cy, width, height;
 
         internal Projection(BoundingBox box, Size size, int margin)
         {
             width = size.Width; height = size.Height;
-            if (!box.IsValid) box = new BoundingBox(new Point3d(-1, -1, -1), new Point3d(1, 1, 1));
+            if (!box.IsValid) return;
             double u0 = double.MaxValue, u1 = double.MinValue, v0 = double.MaxValue, v1 = double.MinValue;
             foreach (Point3d p in box.GetCorners())
             {
@@ -224,10 +267,9 @@ namespace Rhino.Display
                 u0 = Math.Min(u0, q * right); u1 = Math.Max(u1, q * right);
                 v0 = Math.Min(v0, q * up); v1 = Math.Max(v1, q * up);
             }
-            double span = Math.Max(Math.Max(u1 - u0, v1 - v0), 1e-9);
-            scale = Math.Min((width - 2 * margin) / Math.Max(u1 - u0, span * 1e-3), (height - 2 * margin) / Math.Max(v1 - v0, span * 1e-3));
-            if (scale <= 0 || double.IsNaN(scale) || double.IsInfinity(scale)) scale = 1;
             cx = (u0 + u1) / 2; cy = (v0 + v1) / 2;
+            double s = Math.Min((width - 2 * margin) / (u1 - u0), (height - 2 * margin) / (v1 - v0));
+            if (s > 0 && !double.IsInfinity(s)) scale = s;
         }
 
         static Vector3d Unit(Vector3d v) { v.Unitize(); return v; }
@@ -285,15 +327,11 @@ namespace Rhino.Display
                 picture?.Dispose();
                 picture = new Bitmap(size.Width, size.Height);
             }
-            using (Graphics g = Graphics.FromImage(picture))
-            {
-                g.Clear(Color.FromArgb(230, 230, 230));
-                var display = new DisplayPipeline(g, new Projection(e.Box, size, 20));
-                foreach (RhinoObject o in doc.Objects) DrawObject(display, o.Geometry);
-                var args = new DrawEventArgs(display);
-                foreach (DisplayConduit c in conduits) c.OnDrawForeground(args);
-                display.Flush();
-            }
+            var display = new DisplayPipeline(new Projection(e.Box, size, 20));
+            foreach (RhinoObject o in doc.Objects) DrawObject(display, o.Geometry);
+            var args = new DrawEventArgs(display);
+            foreach (DisplayConduit c in conduits) c.OnDrawForeground(args);
+            display.Flush(picture, Color.FromArgb(230, 230, 230));
             Redrawn?.Invoke(this, EventArgs.Empty);
         }
 

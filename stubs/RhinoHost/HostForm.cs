@@ -24,6 +24,10 @@ namespace RhinoHost
         {
             Text = "Rhino (stand-in host)";
             ClientSize = new Size(900, 680);
+            // At the screen's right, so that the plug-in's windows (at the left) leave it visible.
+            StartPosition = FormStartPosition.Manual;
+            Rectangle area = Screen.PrimaryScreen.WorkingArea;
+            Location = new Point(Math.Max(area.Left, area.Right - Width), area.Top);
             // The Fill control goes first, so the bottom ones are docked before it.
             Controls.Add(viewBox);
             Controls.Add(commandLine);

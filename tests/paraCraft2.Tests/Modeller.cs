@@ -74,7 +74,7 @@ namespace paraCraft2.Tests
 
         public static void Click(Control root, string name)
         {
-            Get<Button>(root, name).PerformClick();
+            typeof(Control).GetMethod("OnClick", Private).Invoke(Get<Button>(root, name), new object[] { EventArgs.Empty });
         }
 
         /// <summary>A private field of the window, such as one of its preview conduits.</summary>

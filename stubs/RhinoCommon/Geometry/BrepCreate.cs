@@ -37,22 +37,18 @@ namespace Rhino.Geometry
         {
             const int n = AlongSteps, m = AcrossSteps;
             List<Point3d> r1 = Resample(rail1, n), r2 = Resample(rail2, n);
-            var e1 = new Vector3d[n + 1];
-            var e2 = new Vector3d[n + 1];
+            var fr = new Vector3d[n + 1, 3];
             var sc = new double[n + 1];
-            Vector3d a0 = Vector3d.XAxis, b0 = Vector3d.YAxis;
+            Vector3d a = Vector3d.XAxis, b = Vector3d.YAxis;
             for (int k = 0; k <= n; k++)
             {
-                Vector3d a = r2[k] - r1[k];
-                sc[k] = a.Length;
-                if (!a.Unitize()) a = a0;
-                int kp = Math.Max(0, k - 1), kn = Math.Min(n, k + 1);
-                Vector3d t1 = r1[kn] - r1[kp], t2 = r2[kn] - r2[kp];
+                Vector3d d = r2[k] - r1[k], t1 = r1[Math.Min(n, k + 1)] - r1[Math.Max(0, k - 1)], t2 = r2[Math.Min(n, k + 1)] - r2[Math.Max(0, k - 1)];
+                sc[k] = d.Length;
+                if (d.Unitize()) a = d;
                 t1.Unitize(); t2.Unitize();
-                Vector3d t = t1 + t2;
-                Vector3d b = t - a * (t * a);
-                if (!b.Unitize()) { b = b0 - a * (b0 * a); b.Unitize(); }
-                e1[k] = a0 = a; e2[k] = b0 = b;
+                Vector3d t = t1 + t2 - a * ((t1 + t2) * a);
+                if (t.Unitize()) b = t; else { b = b - a * (b * a); b.Unitize(); }
+                fr[k, 0] = a; fr[k, 1] = b; fr[k, 2] = Vector3d.CrossProduct(a, b);
             }
             // Each shape in the frame of its station: the first at the start, the last at the end.
             List<Curve> sh = shapes.Where(c => c != null).ToList();
@@ -60,12 +56,11 @@ namespace Rhino.Geometry
             var coords = new List<Vector3d[]>();
             for (int i = 0; i < sh.Count; i++)
             {
-                double u = i == 0 ? 0 : i == sh.Count - 1 ? 1 : 0;
+                double u = i > 0 && i == sh.Count - 1 ? 1 : 0;
                 if (i > 0 && i < sh.Count - 1) rail1.ClosestPoint(sh[i].PointAt(0.5), out u);
                 int k = (int)Math.Round(u * n);
                 if (sc[k] < 1e-12) continue;
-                Vector3d f1 = e1[k], f2 = e2[k], f3 = Vector3d.CrossProduct(f1, f2);
-                coords.Add(Resample(sh[i], m).Select(p => { Vector3d d = (p - r1[k]) * (1 / sc[k]); return new Vector3d(d * f1, d * f2, d * f3); }).ToArray());
+                coords.Add(Resample(sh[i], m).Select(p => { Vector3d d = (p - r1[k]) * (1 / sc[k]); return new Vector3d(d * fr[k, 0], d * fr[k, 1], d * fr[k, 2]); }).ToArray());
                 at.Add(u);
             }
             if (coords.Count == 0) return new Brep[0];
@@ -76,22 +71,16 @@ namespace Rhino.Geometry
                 int s = 0;
                 while (s + 1 < at.Count - 1 && at[s + 1] <= u) s++;
                 double w = at.Count < 2 || at[s + 1] <= at[s] ? 0 : Math.Max(0, Math.Min(1, (u - at[s]) / (at[s + 1] - at[s])));
-                Vector3d[] ca = coords[s], cb = coords[Math.Min(s + 1, coords.Count - 1)];
-                Vector3d f1 = e1[k], f2 = e2[k], f3 = Vector3d.CrossProduct(f1, f2);
                 for (int j = 0; j <= m; j++)
                 {
-                    Vector3d c = ca[j] * (1 - w) + cb[j] * w;
+                    Vector3d c = coords[s][j] * (1 - w) + coords[Math.Min(s + 1, coords.Count - 1)][j] * w;
                     // Shape points on the rails stay exactly on them.
-                    if (c.Length < 1e-9) grid[k, j] = r1[k];
-                    else if ((c - Vector3d.XAxis).Length < 1e-9) grid[k, j] = r2[k];
-                    else grid[k, j] = r1[k] + (f1 * c.X + f2 * c.Y + f3 * c.Z) * sc[k];
+                    grid[k, j] = c.Length < 1e-9 ? r1[k] : (c - Vector3d.XAxis).Length < 1e-9 ? r2[k] : r1[k] + (fr[k, 0] * c.X + fr[k, 1] * c.Y + fr[k, 2] * c.Z) * sc[k];
                 }
             }
             Brep brep = new NurbsSurface(Merged(Surface.FromGrid(grid))).ToBrep();
-            var lines = new[] { new List<Point3d>(), new List<Point3d>(), new List<Point3d>(), new List<Point3d>() };
-            for (int k = 0; k <= n; k++) { lines[0].Add(grid[k, m]); lines[2].Add(grid[k, 0]); }
-            for (int j = 0; j <= m; j++) { lines[1].Add(grid[n, j]); lines[3].Add(grid[0, j]); }
-            foreach (List<Point3d> l in lines) brep.EdgeList.Add(new BrepEdge(l));
+            Func<int, Func<int, Point3d>, BrepEdge> edge = (count, at2) => new BrepEdge(Enumerable.Range(0, count + 1).Select(at2));
+            brep.EdgeList.AddRange(new[] { edge(n, k => grid[k, m]), edge(m, j => grid[n, j]), edge(n, k => grid[k, 0]), edge(m, j => grid[0, j]) });
             return new[] { brep };
         }
 
@@ -123,39 +112,33 @@ namespace Rhino.Geometry
             List<int[]> ids = Weld(result.FaceList, tolerance);
             // Votes per pair of faces: +1 where a shared edge runs opposite ways (they agree).
             var votes = new Dictionary<long, int>(KeyMix.Instance);
-            foreach (List<int[]> uses in EdgeUses(result.FaceList, ids).Values)
+            foreach (List<int> uses in EdgeUses(result.FaceList, ids).Values)
                 for (int i = 0; i < uses.Count; i++)
                     for (int j = i + 1; j < uses.Count; j++)
                     {
-                        int f = uses[i][0], g = uses[j][0];
+                        int f = uses[i] >> 1, g = uses[j] >> 1;
                         if (f == g) continue;
-                        long key = (long)Math.Min(f, g) << 32 | (uint)Math.Max(f, g);
+                        long key = Key(f, g);
                         int v;
                         votes.TryGetValue(key, out v);
-                        votes[key] = v + (uses[i][1] != uses[j][1] ? 1 : -1);
+                        votes[key] = v + ((uses[i] & 1) != (uses[j] & 1) ? 1 : -1);
                     }
             int nf = result.FaceList.Count;
-            var nb = new List<int[]>[nf];
-            for (int i = 0; i < nf; i++) nb[i] = new List<int[]>();
-            foreach (KeyValuePair<long, int> kv in votes)
-            {
-                if (kv.Value == 0) continue;
-                int f = (int)(kv.Key >> 32), g = (int)(kv.Key & 0xffffffff), flip = kv.Value < 0 ? 1 : 0;
-                nb[f].Add(new[] { g, flip });
-                nb[g].Add(new[] { f, flip });
-            }
             var state = new int[nf];
             for (int s = 0; s < nf; s++)
             {
                 if (state[s] != 0) continue;
                 state[s] = 1;
-                var queue = new Queue<int>();
-                queue.Enqueue(s);
-                while (queue.Count > 0)
+                for (bool grew = true; grew;)
                 {
-                    int f = queue.Dequeue();
-                    foreach (int[] e in nb[f])
-                        if (state[e[0]] == 0) { state[e[0]] = e[1] == 1 ? -state[f] : state[f]; queue.Enqueue(e[0]); }
+                    grew = false;
+                    foreach (KeyValuePair<long, int> kv in votes)
+                    {
+                        int f = (int)(kv.Key >> 32), g = (int)(kv.Key & 0xffffffff), sign = Math.Sign(kv.Value);
+                        if (sign == 0 || (state[f] == 0) == (state[g] == 0)) continue;
+                        if (state[f] == 0) state[f] = state[g] * sign; else state[g] = state[f] * sign;
+                        grew = true;
+                    }
                 }
             }
             for (int i = 0; i < nf; i++) if (state[i] < 0) result.FaceList[i].Reverse();
@@ -186,15 +169,13 @@ namespace Rhino.Geometry
                     int found = -1;
                     double best = tol;
                     List<int> list;
-                    for (long dx = -1; dx <= 1; dx++)
-                        for (long dy = -1; dy <= 1; dy++)
-                            for (long dz = -1; dz <= 1; dz++)
-                                if (cells.TryGetValue(Cell(cx + dx, cy + dy, cz + dz), out list))
-                                    foreach (int r in list)
-                                    {
-                                        double d = reps[r].DistanceTo(p);
-                                        if (d <= best) { best = d; found = r; }
-                                    }
+                    for (int q = 0; q < 27; q++)
+                        if (cells.TryGetValue(Cell(cx + q % 3 - 1, cy + q / 3 % 3 - 1, cz + q / 9 - 1), out list))
+                            foreach (int r in list)
+                            {
+                                double d = reps[r].DistanceTo(p);
+                                if (d <= best) { best = d; found = r; }
+                            }
                     if (found < 0)
                     {
                         found = reps.Count;
@@ -206,14 +187,8 @@ namespace Rhino.Geometry
                     if (!local.TryGetValue(found, out li)) { li = verts.Count; local[found] = li; verts.Add(reps[found]); gid.Add(found); }
                     map[i] = li;
                 }
-                var tris = new List<int[]>();
-                foreach (int[] t in f.Triangles)
-                {
-                    int a = map[t[0]], b = map[t[1]], c = map[t[2]];
-                    if (a != b && b != c && a != c) tris.Add(new[] { a, b, c });
-                }
                 f.Vertices = verts;
-                f.Triangles = tris;
+                f.Triangles = f.Triangles.Select(t => new[] { map[t[0]], map[t[1]], map[t[2]] }).Where(t => t[0] != t[1] && t[1] != t[2] && t[0] != t[2]).ToList();
                 ids.Add(gid.ToArray());
             }
             return ids;
@@ -221,41 +196,47 @@ namespace Rhino.Geometry
 
         static long Cell(long x, long y, long z) { return x * 73856093L ^ y * 19349663L ^ z * 83492791L; }
 
-        /// <summary>For each undirected edge (by vertex ids): its uses as {face, 1 if it runs from the lower id}.</summary>
-        static Dictionary<long, List<int[]>> EdgeUses(List<BrepFace> faces, List<int[]> ids)
+        static long Key(int a, int b) { return (long)Math.Min(a, b) << 32 | (uint)Math.Max(a, b); }
+
+        /// <summary>For each undirected edge (by vertex ids): its uses as face * 2 + (1 if it runs from the lower id).</summary>
+        static Dictionary<long, List<int>> EdgeUses(List<BrepFace> faces, List<int[]> ids)
         {
-            var uses = new Dictionary<long, List<int[]>>(KeyMix.Instance);
+            var uses = new Dictionary<long, List<int>>(KeyMix.Instance);
             for (int f = 0; f < faces.Count; f++)
                 foreach (int[] t in faces[f].Triangles)
                     for (int k = 0; k < 3; k++)
                     {
                         int a = ids[f][t[k]], b = ids[f][t[(k + 1) % 3]];
-                        long key = (long)Math.Min(a, b) << 32 | (uint)Math.Max(a, b);
-                        List<int[]> l;
-                        if (!uses.TryGetValue(key, out l)) uses[key] = l = new List<int[]>();
-                        l.Add(new[] { f, a < b ? 1 : 0 });
+                        long key = Key(a, b);
+                        List<int> l;
+                        if (!uses.TryGetValue(key, out l)) uses[key] = l = new List<int>(2);
+                        l.Add(f * 2 + (a < b ? 1 : 0));
                     }
             return uses;
         }
 
-        /// <summary>The loops of naked edges (used by one triangle), each running as its triangles do.</summary>
-        static List<List<Point3d>> NakedLoops(List<BrepFace> faces, double tolerance)
+        /// <summary>
+        /// The loops of naked edges (used by one triangle), each running as its triangles do;
+        /// closed tells whether no naked edge was left outside a loop.
+        /// </summary>
+        static List<List<Point3d>> NakedLoops(List<BrepFace> faces, double tolerance, out bool closed)
         {
             List<int[]> ids = Weld(faces, tolerance);
             var pos = new Dictionary<int, Point3d>();
             for (int f = 0; f < faces.Count; f++)
                 for (int i = 0; i < ids[f].Length; i++) pos[ids[f][i]] = faces[f].Vertices[i];
             var next = new Dictionary<int, List<int>>();
-            foreach (KeyValuePair<long, List<int[]>> kv in EdgeUses(faces, ids))
+            foreach (KeyValuePair<long, List<int>> kv in EdgeUses(faces, ids))
             {
                 if (kv.Value.Count != 1) continue;
                 int lo = (int)(kv.Key >> 32), hi = (int)(kv.Key & 0xffffffff);
-                int a = kv.Value[0][1] == 1 ? lo : hi, b = a == lo ? hi : lo;
+                int a = (kv.Value[0] & 1) == 1 ? lo : hi, b = a == lo ? hi : lo;
                 List<int> l;
                 if (!next.TryGetValue(a, out l)) next[a] = l = new List<int>();
                 l.Add(b);
             }
             var loops = new List<List<Point3d>>();
+            closed = true;
             foreach (int start in next.Keys.ToList())
                 while (next[start].Count > 0)
                 {
@@ -270,6 +251,7 @@ namespace Rhino.Geometry
                         loop.Add(cur);
                     }
                     if (cur == start && loop.Count >= 3) loops.Add(loop.Select(i => pos[i]).ToList());
+                    else closed = false;
                 }
             return loops;
         }
@@ -283,57 +265,53 @@ namespace Rhino.Geometry
         {
             Brep b = DuplicateBrep();
             double tol = Math.Max(tolerance, 1e-9);
-            List<List<Point3d>> loops = NakedLoops(b.FaceList, tol);
+            bool all;
             var planes = new List<Plane>();
-            var flat = new List<List<Point3d>>();
-            foreach (List<Point3d> l in loops)
+            var groups = new List<List<List<Point3d>>>();
+            foreach (List<Point3d> l in NakedLoops(b.FaceList, tol, out all))
             {
                 l.Reverse();
                 Vector3d nrm = Surface.LoopNormal(l);
                 var c = new Point3d(l.Average(p => p.X), l.Average(p => p.Y), l.Average(p => p.Z));
-                if (nrm.Length == 0 || l.Any(p => Math.Abs((p - c) * nrm) > 10 * tol)) continue;
-                flat.Add(l);
-                planes.Add(new Plane(c, nrm));
+                if (nrm.Length == 0 || l.Any(p => Math.Abs((p - c) * nrm) > 10 * tol)) { all = false; continue; }
+                int g = planes.FindIndex(pl => Vector3d.CrossProduct(pl.ZAxis, nrm).Length < 1e-3 && l.All(p => Math.Abs(pl.DistanceTo(p)) <= 10 * tol));
+                if (g < 0) { g = groups.Count; planes.Add(new Plane(c, nrm)); groups.Add(new List<List<Point3d>>()); }
+                groups[g].Add(l);
             }
-            var done = new bool[flat.Count];
             int capped = 0;
-            for (int i = 0; i < flat.Count; i++)
+            foreach (List<List<Point3d>> group in groups)
             {
-                if (done[i]) continue;
-                var group = new List<List<Point3d>>();
-                for (int j = i; j < flat.Count; j++)
-                    if (!done[j] && Vector3d.CrossProduct(planes[i].ZAxis, planes[j].ZAxis).Length < 1e-3 && flat[j].All(p => Math.Abs(planes[i].DistanceTo(p)) <= 10 * tol))
-                    {
-                        done[j] = true;
-                        group.Add(flat[j]);
-                    }
-                Vector3d normal = group.Select(Surface.LoopAreaVector).OrderByDescending(v => v.Length).First();
-                Surface cap = Surface.TriangulatePlanarLoops(group, normal);
-                if (cap.Triangles.Count == 0) continue;
+                Surface cap = Surface.TriangulatePlanarLoops(group, group.Select(Surface.LoopAreaVector).OrderByDescending(v => v.Length).First());
+                if (cap.Triangles.Count == 0) { all = false; continue; }
                 b.AddFace(cap);
                 capped++;
             }
-            bool isClosed = NakedLoops(b.FaceList, tol).Count == 0;
-            if (isClosed && b.GetVolume() < 0) b.Flip();
-            return capped > 0 || isClosed ? b : null;
+            if (all && b.GetVolume() < 0) b.Flip();
+            return capped > 0 || all ? b : null;
         }
 
         /// <summary>An open tube of the radius round the rail's points, 24 around, normals out.</summary>
         public static Brep[] CreatePipe(Curve rail, double radius, bool localBlending, PipeCapMode cap, bool fitRail, double absoluteTolerance, double angleToleranceRadians)
         {
-            const int around = 24;
             var r = new List<Point3d>();
             foreach (Point3d p in rail.Points) if (r.Count == 0 || r[r.Count - 1].DistanceTo(p) > 1e-12) r.Add(p);
             if (r.Count < 2) return new Brep[0];
+            return new[] { new NurbsSurface(Merged(Surface.FromGrid(Tube(r, new Plane(r[0], r[1] - r[0]).XAxis, 24, radius)))).ToBrep() };
+        }
+
+        /// <summary>
+        /// Grid [around, along] of a tube round the polyline, normals out; the frame starts at x
+        /// and is carried along without twisting.
+        /// </summary>
+        static Point3d[,] Tube(List<Point3d> r, Vector3d x, int around, double radius)
+        {
             var grid = new Point3d[around + 1, r.Count];
-            Vector3d x = new Plane(r[0], r[1] - r[0]).XAxis;
             for (int i = 0; i < r.Count; i++)
             {
                 Vector3d t1 = r[Math.Min(i + 1, r.Count - 1)] - r[i], t0 = r[i] - r[Math.Max(i - 1, 0)];
                 t1.Unitize(); t0.Unitize();
                 Vector3d t = t0 + t1;
                 t.Unitize();
-                // The frame is carried along the rail without twisting.
                 x = x - t * (x * t);
                 x.Unitize();
                 Vector3d y = Vector3d.CrossProduct(t, x);
@@ -343,7 +321,7 @@ namespace Rhino.Geometry
                     grid[j, i] = r[i] + (x * Math.Cos(a) + y * Math.Sin(a)) * radius;
                 }
             }
-            return new[] { new NurbsSurface(Merged(Surface.FromGrid(grid))).ToBrep() };
+            return grid;
         }
 
         /// <summary>
@@ -353,51 +331,30 @@ namespace Rhino.Geometry
         public static Brep CreateFromOffsetFace(BrepFace face, double offsetDistance, double offsetTolerance, bool bothSides, bool createSolid)
         {
             var f = new BrepFace(face);
-            Weld(new List<BrepFace> { f }, 1e-9);
+            var faces = new List<BrepFace> { f };
+            List<int[]> ids = Weld(faces, 1e-9);
             var nrm = new Vector3d[f.Vertices.Count];
-            var count = new Dictionary<long, int>(KeyMix.Instance);
             foreach (int[] t in f.Triangles)
-            {
-                Vector3d n = Vector3d.CrossProduct(f.Vertices[t[1]] - f.Vertices[t[0]], f.Vertices[t[2]] - f.Vertices[t[0]]);
                 for (int k = 0; k < 3; k++)
-                {
-                    nrm[t[k]] = nrm[t[k]] + n;
-                    int a = t[k], b = t[(k + 1) % 3], c;
-                    long key = (long)Math.Min(a, b) << 32 | (uint)Math.Max(a, b);
-                    count.TryGetValue(key, out c);
-                    count[key] = c + 1;
-                }
-            }
+                    nrm[t[k]] = nrm[t[k]] + Vector3d.CrossProduct(f.Vertices[t[1]] - f.Vertices[t[0]], f.Vertices[t[2]] - f.Vertices[t[0]]);
             for (int i = 0; i < nrm.Length; i++) nrm[i].Unitize();
-            double hi = offsetDistance, lo = bothSides ? -offsetDistance : 0;
-            var top = new Surface(f.Vertices.Select((p, i) => p + nrm[i] * hi), f.Triangles);
+            double lo = bothSides ? -offsetDistance : 0;
+            var top = new Surface(f.Vertices.Select((p, i) => p + nrm[i] * offsetDistance), f.Triangles);
             if (!createSolid) return top.ToBrep();
             var bottom = new Surface(f.Vertices.Select((p, i) => p + nrm[i] * lo), f.Triangles);
             bottom.Reverse();
-            var wall = new Surface();
-            var index = new Dictionary<int, int>();
-            Func<int, int> wallVertex = v =>
+            // Wall vertices: 2v on top, 2v + 1 below; a naked edge a->b gets the quad b a a' b'.
+            var wall = new Surface(f.Vertices.SelectMany((p, i) => new[] { top.Vertices[i], bottom.Vertices[i] }), new int[0][]);
+            foreach (KeyValuePair<long, List<int>> kv in EdgeUses(faces, ids))
             {
-                int w;
-                if (index.TryGetValue(v, out w)) return w;
-                index[v] = w = wall.Vertices.Count;
-                wall.Vertices.Add(top.Vertices[v]);
-                wall.Vertices.Add(bottom.Vertices[v]);
-                return w;
-            };
-            foreach (int[] t in f.Triangles)
-                for (int k = 0; k < 3; k++)
-                {
-                    int a = t[k], b = t[(k + 1) % 3];
-                    if (count[(long)Math.Min(a, b) << 32 | (uint)Math.Max(a, b)] != 1) continue;
-                    int wa = wallVertex(a), wb = wallVertex(b);
-                    wall.AddTriangle(wb, wa, wa + 1);
-                    wall.AddTriangle(wb, wa + 1, wb + 1);
-                }
+                if (kv.Value.Count != 1) continue;
+                int lo32 = (int)(kv.Key >> 32), hi32 = (int)(kv.Key & 0xffffffff);
+                int a = 2 * ((kv.Value[0] & 1) == 1 ? lo32 : hi32), b = 2 * lo32 + 2 * hi32 - a;
+                wall.AddTriangle(b, a, a + 1);
+                wall.AddTriangle(b, a + 1, b + 1);
+            }
             var brep = new Brep();
-            brep.AddFace(top);
-            brep.AddFace(bottom);
-            brep.AddFace(wall);
+            foreach (Surface x in new[] { top, bottom, wall }) brep.AddFace(x);
             if (brep.GetVolume() < 0) brep.Flip();
             return brep;
         }
@@ -408,25 +365,16 @@ namespace Rhino.Geometry
         /// </summary>
         internal static Brep CreateFromCylinder(Cylinder cylinder, bool capBottom, bool capTop)
         {
-            const int around = 48, along = Curve.PiecesPerSpan;
+            const int n = Curve.PiecesPerSpan;
             Circle c = cylinder.BaseCircle;
-            double h = cylinder.TotalHeight;
-            Vector3d z = c.Plane.ZAxis;
-            var grid = new Point3d[around + 1, along + 1];
-            for (int j = 0; j <= around; j++)
-                for (int i = 0; i <= along; i++)
-                    grid[j, i] = c.PointAt(2 * Math.PI * (j % around) / around) + z * (h * i / along);
-            Surface tube = Merged(Surface.FromGrid(grid));
-            if (h < 0) tube.Reverse();
+            Vector3d z = c.Plane.ZAxis * cylinder.TotalHeight;
             var brep = new Brep();
-            brep.AddFace(tube);
+            if (z.Length == 0) return brep;
+            Point3d[,] grid = Tube(Enumerable.Range(0, n + 1).Select(i => c.Center + z * ((double)i / n)).ToList(), c.Plane.XAxis, 48, c.Radius);
+            brep.AddFace(Merged(Surface.FromGrid(grid)));
             for (int end = 0; end < 2; end++)
-            {
-                if (!(end == 0 ? capBottom : capTop) || h == 0) continue;
-                var ring = new List<Point3d>();
-                for (int j = 0; j < around; j++) ring.Add(grid[j, end * along]);
-                brep.AddFace(Surface.TriangulatePlanarLoops(new List<List<Point3d>> { ring }, z * ((end == 0 ? -1 : 1) * Math.Sign(h))));
-            }
+                if (end == 0 ? capBottom : capTop)
+                    brep.AddFace(Surface.TriangulatePlanarLoops(new List<List<Point3d>> { Enumerable.Range(0, 48).Select(j => grid[j, end * n]).ToList() }, end == 0 ? -z : z));
             return brep;
         }
 
@@ -497,40 +445,20 @@ namespace Rhino.Geometry
                 rest.Remove(next);
                 loop.Add(next);
             }
-            List<Point3d> bottom = Brep.Resample(loop[0], n), top, left, right;
-            if (loop.Count == 4)
-            {
-                right = Brep.Resample(loop[1], m);
-                loop[2].Reverse(); top = Brep.Resample(loop[2], n);
-                loop[3].Reverse(); left = Brep.Resample(loop[3], m);
-            }
-            else if (loop[1].GetLength() >= loop[2].GetLength())
-            {
-                right = Enumerable.Repeat(bottom[n], m + 1).ToList();
-                loop[1].Reverse(); top = Brep.Resample(loop[1], n);
-                loop[2].Reverse(); left = Brep.Resample(loop[2], m);
-            }
-            else
-            {
-                left = Enumerable.Repeat(bottom[0], m + 1).ToList();
-                right = Brep.Resample(loop[1], m);
-                loop[2].Reverse(); top = Brep.Resample(loop[2], n);
-            }
+            for (int i = 2; i < loop.Count; i++) loop[i].Reverse();
+            Curve topC = loop[2], leftC = loop.Count == 4 ? loop[3] : null, rightC = loop[1];
+            if (loop.Count == 3 && loop[1].GetLength() >= loop[2].GetLength()) { loop[1].Reverse(); topC = loop[1]; leftC = loop[2]; rightC = null; }
+            List<Point3d> bottom = Brep.Resample(loop[0], n), top = Brep.Resample(topC, n);
+            List<Point3d> left = leftC != null ? Brep.Resample(leftC, m) : Enumerable.Repeat(bottom[0], m + 1).ToList();
+            List<Point3d> right = rightC != null ? Brep.Resample(rightC, m) : Enumerable.Repeat(bottom[n], m + 1).ToList();
             var grid = new Point3d[n + 1, m + 1];
             for (int i = 0; i <= n; i++)
                 for (int j = 0; j <= m; j++)
                 {
                     double u = (double)i / n, v = (double)j / m;
-                    if (j == 0) grid[i, j] = bottom[i];
-                    else if (j == m) grid[i, j] = top[i];
-                    else if (i == 0) grid[i, j] = left[j];
-                    else if (i == n) grid[i, j] = right[j];
-                    else
-                    {
-                        Vector3d p = new Vector3d(bottom[i]) * (1 - v) + new Vector3d(top[i]) * v + new Vector3d(left[j]) * (1 - u) + new Vector3d(right[j]) * u
-                            - (new Vector3d(bottom[0]) * ((1 - u) * (1 - v)) + new Vector3d(bottom[n]) * (u * (1 - v)) + new Vector3d(top[0]) * ((1 - u) * v) + new Vector3d(top[n]) * (u * v));
-                        grid[i, j] = new Point3d(p);
-                    }
+                    grid[i, j] = j == 0 ? bottom[i] : j == m ? top[i] : i == 0 ? left[j] : i == n ? right[j]
+                        : new Point3d(bottom[i] * (1 - v) + top[i] * v + left[j] * (1 - u) + right[j] * u
+                            - (bottom[0] * ((1 - u) * (1 - v)) + bottom[n] * (u * (1 - v)) + top[0] * ((1 - u) * v) + top[n] * (u * v)));
                 }
             error = 0;
             return new NurbsSurface(Brep.Merged(FromGrid(grid)));

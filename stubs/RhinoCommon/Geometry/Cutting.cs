@@ -11,88 +11,72 @@ namespace Rhino.Geometry
     public partial class Brep
     {
         /// <summary>
-        /// Keeps what lies behind the cutter's normal (inside a closed cutter). A planar brep
-        /// trimmed by a closed brep gives the section region, kept within the planar brep.
+        /// Keeps what lies behind the cutter's normal (inside a closed cutter); a planar brep
+        /// trimmed by a closed brep gives the section region.
         /// </summary>
         public Brep[] Trim(Brep cutter, double intersectionTolerance)
         {
             Plane pl;
-            if (Cut.IsPlanar(FaceList, out pl))
-            {
-                Brep region = Cut.SectionRegion(this, cutter, pl);
-                if (region != null) return region.IsValid ? new[] { region } : new Brep[0];
-            }
-            return Cut.Valid(Cut.Clip(this, new SignedDistance(cutter))[0]);
+            Brep region = Cut.IsPlanar(FaceList, out pl) ? Cut.SectionRegion(this, cutter, pl) : null;
+            return Cut.Valid(region ?? Cut.Clip(this, cutter)[0]);
         }
 
         /// <summary>Keeps exactly what lies behind the plane's normal (no cap).</summary>
         public Brep[] Trim(Plane cutter, double intersectionTolerance)
         {
-            return Cut.Valid(Cut.Clip(this, Cut.PlaneField(this, cutter), 0)[0]);
+            return Cut.Valid(Cut.Clip(this, Cut.PlaneField(Cut.Hair(this), cutter))[0]);
         }
 
         /// <summary>[the part behind the cutter's normal, the part in front]; empty when it does not cut.</summary>
         public Brep[] Split(Brep cutter, double intersectionTolerance)
         {
-            Brep[] parts = Cut.Clip(this, new SignedDistance(cutter));
-            return parts[0].IsValid && parts[1].IsValid ? parts : new Brep[0];
+            return Cut.Both(Cut.Clip(this, cutter));
         }
 
         /// <summary>
-        /// Both sides of the brep clipped by the planar cutter's plane and closed by flat caps,
-        /// [0] behind the cutter's normal; empty when the plane does not cut. A cutter that is not
-        /// planar splits without caps.
+        /// Both sides clipped by the planar cutter's plane and capped flat, [0] behind its normal;
+        /// empty when it does not cut.
         /// </summary>
         public static Brep[] CreateBooleanSplit(Brep brep, Brep cutter, double tolerance)
         {
             Plane pl;
             if (!Cut.IsPlanar(cutter.FaceList, out pl)) return brep.Split(cutter, tolerance);
-            Brep[] parts = Cut.SplitCapped(brep, pl);
-            return parts[0].IsValid && parts[1].IsValid ? parts : new Brep[0];
+            return Cut.Both(Cut.SplitCapped(brep, pl, true, Cut.Hair(brep)));
         }
 
         /// <summary>
-        /// What lies inside both breps. A second brep of planar faces bounding a convex solid (a
-        /// box) clips exactly by each face's plane with a cap each time; otherwise the parts of
-        /// each brep inside the other.
+        /// What lies inside both: by a box (planar faces, convex), clipped by each face's plane and
+        /// capped; else each brep's parts inside the other.
         /// </summary>
         public static Brep[] CreateBooleanIntersection(Brep firstBrep, Brep secondBrep, double tolerance)
         {
             List<Plane> planes = Cut.ConvexPlanes(secondBrep);
-            if (planes != null)
+            if (planes == null) return Cut.Valid(Cut.Join(Cut.Clip(firstBrep, secondBrep)[0], Cut.Clip(secondBrep, firstBrep)[0]));
+            Brep r = firstBrep.DuplicateBrep();
+            double eps = Cut.Hair(firstBrep);
+            foreach (Plane pl in planes)
             {
-                Brep r = firstBrep;
-                foreach (Plane pl in planes)
-                {
-                    double[] range = Cut.Range(r, pl);
-                    if (range[1] <= 0) continue;
-                    if (range[0] >= 0) return new Brep[0];
-                    r = Cut.SplitCapped(r, pl)[0];
-                }
-                return Cut.Valid(r == firstBrep ? r.DuplicateBrep() : r);
+                double[] d = r.FaceList.SelectMany(f => f.Vertices).Select(Cut.PlaneField(eps, pl)).ToArray();
+                if (d.Min() >= 0) return new Brep[0];
+                if (d.Max() > 0) r = Cut.SplitCapped(r, pl, false, eps)[0];
             }
-            Brep a = Cut.Clip(firstBrep, new SignedDistance(secondBrep))[0];
-            Brep b = Cut.Clip(secondBrep, new SignedDistance(firstBrep))[0];
-            a.FaceList.AddRange(b.FaceList);
-            return Cut.Valid(a);
+            return Cut.Valid(r);
         }
 
         /// <summary>
-        /// The first brep less what lies inside the second: the parts of the first outside the
-        /// second, plus the parts of the second inside the first, flipped.
+        /// The first brep less what lies inside the second: its parts outside the second, plus the
+        /// second's parts inside it, flipped.
         /// </summary>
         public static Brep[] CreateBooleanDifference(Brep firstBrep, Brep secondBrep, double tolerance)
         {
-            Brep a = Cut.Clip(firstBrep, new SignedDistance(secondBrep))[1];
-            Brep b = Cut.Clip(secondBrep, new SignedDistance(firstBrep))[0];
-            b.Flip();
-            a.FaceList.AddRange(b.FaceList);
-            return Cut.Valid(a);
+            Brep inner = Cut.Clip(secondBrep, firstBrep)[0];
+            inner.Flip();
+            return Cut.Valid(Cut.Join(Cut.Clip(firstBrep, secondBrep)[1], inner));
         }
 
         /// <summary>
-        /// Sections by the planes normal to end - start at start, start + interval, ... up to end,
-        /// in that order; a plane that only touches the brep gives no curve.
+        /// Sections by the planes normal to end - start at start, start + interval, ... up to end;
+        /// a plane only touching gives no curve.
         /// </summary>
         public static Curve[] CreateContourCurves(Brep brepToContour, Point3d contourStart, Point3d contourEnd, double interval)
         {
@@ -102,8 +86,7 @@ namespace Rhino.Geometry
             if (!(interval > 0) || !dir.Unitize()) return result.ToArray();
             var m = WeldedMesh.Of(brepToContour.FaceList);
             for (int k = 0; k * interval <= length * (1 + 1e-9) + 1e-12; k++)
-                foreach (List<Point3d> c in Cut.PlaneSection(m, new Plane(contourStart + dir * (k * interval), dir)))
-                    result.Add(new NurbsCurve(c));
+                result.AddRange(Cut.PlaneSection(m, new Plane(contourStart + dir * (k * interval), dir)).Select(c => new NurbsCurve(c)));
             return result.ToArray();
         }
 
@@ -114,55 +97,50 @@ namespace Rhino.Geometry
         }
 
         /// <summary>
-        /// A mesh per face, coloured by discrete Gaussian curvature (angle defect over a third of
-        /// the incident area, on the whole welded brep) over the state's GaussRange: red at and
-        /// below its minimum, blue at and above its maximum, a hue ramp between.
+        /// A mesh per face coloured by discrete Gaussian curvature over the state's GaussRange: red
+        /// at the minimum, a hue ramp, blue at the maximum.
         /// </summary>
         public static Mesh[] CreateCurvatureAnalysisMesh(Brep brep, CurvatureAnalysisSettingsState state)
         {
             var m = WeldedMesh.Of(brep.FaceList);
             double[] k = m.GaussianCurvature();
             double lo = state.GaussRange.Min, hi = state.GaussRange.Max;
-            var meshes = new List<Mesh>();
-            for (int f = 0; f < brep.FaceList.Count; f++)
+            return brep.FaceList.Select((f, i) =>
             {
-                var mesh = new Mesh(brep.FaceList[f]);
-                foreach (int v in m.Maps[f])
-                {
-                    double t = hi > lo ? Math.Max(0, Math.Min(1, (k[v] - lo) / (hi - lo))) : 0.5;
-                    mesh.VertexColors.Add(Cut.Hue(240 * t));
-                }
-                meshes.Add(mesh);
-            }
-            return meshes.ToArray();
+                var mesh = new Mesh(f);
+                mesh.VertexColors.AddRange(m.Maps[i].Select(v => Cut.Hue(hi > lo ? 240 * Math.Max(0, Math.Min(1, (k[v] - lo) / (hi - lo))) : 120)));
+                return mesh;
+            }).ToArray();
         }
     }
 
-    /// <summary>Helpers for cutting: clipping by a scalar field, sections, caps.</summary>
+    /// <summary>Helpers for cutting: clipping, sections, caps.</summary>
     internal static class Cut
     {
         internal static Brep[] Valid(Brep b) { return b != null && b.IsValid ? new[] { b } : new Brep[0]; }
 
+        internal static Brep[] Both(Brep[] parts) { return parts[0].IsValid && parts[1].IsValid ? parts : new Brep[0]; }
+
+        internal static Brep Join(Brep a, Brep b)
+        {
+            a.FaceList.AddRange(b.FaceList);
+            return a;
+        }
+
         static double Scale(Brep b) { return Math.Max(1, b.GetBoundingBox(true).Diagonal.Length); }
 
-        /// <summary>Signed distance from the plane, zero within a hair of it.</summary>
-        internal static Func<Point3d, double> PlaneField(Brep b, Plane pl)
+        /// <summary>Distances below this count as zero.</summary>
+        internal static double Hair(Brep b) { return 1e-10 * Scale(b); }
+
+        /// <summary>Signed distance from the plane, zero within eps of it.</summary>
+        internal static Func<Point3d, double> PlaneField(double eps, Plane pl)
         {
-            double eps = 1e-10 * Scale(b);
             return p => { double d = pl.DistanceTo(p); return Math.Abs(d) <= eps ? 0 : d; };
         }
 
-        /// <summary>Least and greatest distance of the brep's vertices from the plane.</summary>
-        internal static double[] Range(Brep b, Plane pl)
-        {
-            Func<Point3d, double> f = PlaneField(b, pl);
-            double lo = double.MaxValue, hi = double.MinValue;
-            foreach (BrepFace face in b.FaceList)
-                foreach (Point3d p in face.Vertices) { double d = f(p); lo = Math.Min(lo, d); hi = Math.Max(hi, d); }
-            return new[] { lo, hi };
-        }
-
-        /// <summary>True when all the vertices lie on one plane, whose normal is the area-weighted triangle normal.</summary>
+        /// <summary>
+        /// True when all vertices lie on one plane (normal: the area-weighted triangle normal).
+        /// </summary>
         internal static bool IsPlanar(IEnumerable<Surface> faces, out Plane pl)
         {
             pl = Plane.WorldXY;
@@ -175,75 +153,126 @@ namespace Rhino.Geometry
                     n += Vector3d.CrossProduct(f.Vertices[t[1]] - f.Vertices[t[0]], f.Vertices[t[2]] - f.Vertices[t[0]]);
             }
             if (pts.Count < 3 || !n.Unitize()) return false;
-            pl = new Plane(pts[0], n);
+            Plane p0 = pl = new Plane(pts[0], n);
             double tol = 1e-7 * Math.Max(1, BoundingBox.FromPoints(pts).Diagonal.Length);
-            Plane p0 = pl;
             return pts.All(p => Math.Abs(p0.DistanceTo(p)) <= tol);
         }
 
-        /// <summary>The faces' planes, facing out, when every face is planar and the solid convex; else null.</summary>
+        /// <summary>
+        /// The faces' planes, facing out, when each face is planar and the solid convex; else null.
+        /// </summary>
         internal static List<Plane> ConvexPlanes(Brep b)
         {
             var planes = new List<Plane>();
-            foreach (BrepFace f in b.FaceList)
+            Plane pl;
+            foreach (BrepFace f in b.FaceList.Where(f => f.Triangles.Count > 0))
             {
-                Plane pl;
-                if (f.Triangles.Count == 0) continue;
                 if (!IsPlanar(new[] { f }, out pl)) return null;
                 planes.Add(pl);
             }
             double tol = 1e-7 * Scale(b);
-            foreach (Plane pl in planes)
-                foreach (BrepFace f in b.FaceList)
-                    if (f.Vertices.Any(p => pl.DistanceTo(p) > tol)) return null;
-            return planes.Count > 0 ? planes : null;
+            bool convex = planes.All(q => b.FaceList.All(f => f.Vertices.All(p => q.DistanceTo(p) <= tol)));
+            return convex && planes.Count > 0 ? planes : null;
         }
 
-        internal static Brep[] Clip(Brep b, SignedDistance sd) { return Clip(b, sd.Eval, sd.Detail); }
-
         /// <summary>
-        /// Clips each triangle along the zero level of the field: [where it is negative or zero,
-        /// where it is positive or zero]. Faces stay faces; empty ones are dropped. The field is
-        /// taken as linear along edges when detail is 0; else triangles that may hold the zero
-        /// level are halved down to that edge length and crossings are searched on the field.
+        /// Clips brep a by brep b: [behind b, in front]. Triangles that b's triangles cross are cut
+        /// along the crossing segments into regions, each going by the signed distance to b; other
+        /// triangles go with the regions they reach without crossing a cut, else by the distance's
+        /// sign.
         /// </summary>
-        internal static Brep[] Clip(Brep b, Func<Point3d, double> field, double detail)
+        internal static Brep[] Clip(Brep a, Brep b)
+        {
+            var sb = new SignedDistance(b);
+            double eps = 1e-9 * Math.Max(Scale(a), Scale(b));
+            var w = WeldedMesh.Of(a.FaceList);
+            double[] d = w.P.Select(sb.Eval).ToArray();
+            var side = new int[w.P.Count];
+            var outs = a.FaceList.Select(f => new[] { new Surface(), new Surface() }).ToList();
+            var whole = new List<int[]>();
+            var users = w.P.Select(p => new List<int>()).ToList();
+            for (int fi = 0; fi < a.FaceList.Count; fi++)
+                foreach (int[] t in a.FaceList[fi].Triangles)
+                {
+                    int[] g = t.Select(i => w.Maps[fi][i]).ToArray();
+                    Point3d[] p = g.Select(i => w.P[i]).ToArray();
+                    Vector3d nt = Vector3d.CrossProduct(p[1] - p[0], p[2] - p[0]);
+                    // Only a triangle with a corner nearer b than its longest edge can meet it.
+                    bool near = g.Min(i => Math.Abs(d[i])) <= Math.Max(p[0].DistanceTo(p[1]), Math.Max(p[1].DistanceTo(p[2]), p[2].DistanceTo(p[0]))) + eps;
+                    List<List<List<Point3d>>> regions = near && nt.Unitize() ? Regions(p, nt, sb.Segments(p, nt, eps), eps) : null;
+                    if (regions == null)
+                    {
+                        foreach (int i in g) users[i].Add(whole.Count);
+                        whole.Add(new[] { fi, g[0], g[1], g[2], 0 });
+                        continue;
+                    }
+                    foreach (List<List<Point3d>> r in regions)
+                    {
+                        Surface fill = Surface.TriangulatePlanarLoops(r, nt);
+                        if (fill.Triangles.Count == 0) continue;
+                        Point3d[] big = fill.Triangles.Select(f => f.Select(i => fill.Vertices[i]).ToArray())
+                            .OrderBy(q => -Vector3d.CrossProduct(q[1] - q[0], q[2] - q[0]).Length).First();
+                        int s = sb.Eval(new Point3d((new Vector3d(big[0]) + new Vector3d(big[1]) + new Vector3d(big[2])) * (1 / 3.0))) < 0 ? -1 : 1;
+                        Surface to = outs[fi][(s + 1) / 2];
+                        int start = to.Vertices.Count;
+                        to.Vertices.AddRange(fill.Vertices);
+                        to.Triangles.AddRange(fill.Triangles.Select(f => f.Select(i => i + start).ToArray()));
+                        for (int k = 0; k < 3; k++)
+                            if (Math.Abs(d[g[k]]) > eps && r[0].Contains(p[k])) side[g[k]] = s;
+                    }
+                }
+            // Flood the regions' sides over whole triangles through corners off the cut.
+            var queue = new Queue<int>(Enumerable.Range(0, side.Length).Where(i => side[i] != 0));
+            while (true)
+            {
+                while (queue.Count > 0)
+                {
+                    int v = queue.Dequeue();
+                    foreach (int[] t in users[v].Select(k => whole[k]).Where(t => t[4] == 0))
+                    {
+                        t[4] = side[v];
+                        foreach (int c in t.Skip(1).Take(3).Where(c => side[c] == 0 && Math.Abs(d[c]) > eps)) { side[c] = side[v]; queue.Enqueue(c); }
+                    }
+                }
+                int[] left = whole.FirstOrDefault(t => t[4] == 0);
+                if (left == null) break;
+                int far = left.Skip(1).Take(3).OrderBy(i => -Math.Abs(d[i])).First();
+                side[far] = d[far] < 0 ? -1 : 1;
+                queue.Enqueue(far);
+            }
+            var idx = outs.Select(o => new[] { new Dictionary<int, int>(), new Dictionary<int, int>() }).ToList();
+            foreach (int[] t in whole)
+            {
+                int s = (t[4] + 1) / 2;
+                Surface to = outs[t[0]][s];
+                var c = new int[3];
+                for (int k = 0; k < 3; k++)
+                    if (!idx[t[0]][s].TryGetValue(t[k + 1], out c[k])) { idx[t[0]][s][t[k + 1]] = c[k] = to.Vertices.Count; to.Vertices.Add(w.P[t[k + 1]]); }
+                to.AddTriangle(c[0], c[1], c[2]);
+            }
+            return Faces(outs);
+        }
+
+        static Brep[] Faces(IEnumerable<Surface[]> outs)
         {
             var res = new[] { new Brep(), new Brep() };
-            foreach (BrepFace face in b.FaceList)
+            foreach (Surface[] o in outs)
+                for (int s = 0; s < 2; s++)
+                    if (o[s].Triangles.Count > 0) res[s].AddFace(o[s]);
+            return res;
+        }
+
+        /// <summary>
+        /// Clips along the zero level of the field, linear along edges (a plane's distance): [where
+        /// it is not positive, where it is not negative].
+        /// </summary>
+        internal static Brep[] Clip(Brep b, Func<Point3d, double> field)
+        {
+            return Faces(b.FaceList.Select(face =>
             {
-                var v = new List<Point3d>(face.Vertices);
-                var dl = v.Select(field).ToList();
-                var tris = new List<int[]>();
-                var mids = new Dictionary<long, int>();
-                var todo = new Stack<int[]>(face.Triangles);
-                while (todo.Count > 0)
-                {
-                    int[] t = todo.Pop();
-                    int e = 0;
-                    double len = 0;
-                    for (int k = 0; k < 3; k++)
-                    {
-                        double l = v[t[k]].DistanceTo(v[t[(k + 1) % 3]]);
-                        if (l > len) { len = l; e = k; }
-                    }
-                    bool mixed = dl[t[0]] * dl[t[1]] < 0 || dl[t[1]] * dl[t[2]] < 0 || dl[t[0]] * dl[t[2]] < 0;
-                    if (detail <= 0 || len <= detail || !(mixed || t.Min(i => Math.Abs(dl[i])) < 0.6 * len)) { tris.Add(t); continue; }
-                    // Halve the longest edge; the neighbour halving it too shares the midpoint.
-                    int a = t[e], c = t[(e + 1) % 3], o = t[(e + 2) % 3], m;
-                    long key = (long)Math.Min(a, c) * int.MaxValue + Math.Max(a, c);
-                    if (!mids.TryGetValue(key, out m))
-                    {
-                        mids[key] = m = v.Count;
-                        v.Add(Point3d.Lerp(v[a], v[c], 0.5));
-                        dl.Add(field(v[m]));
-                    }
-                    todo.Push(new[] { a, m, o });
-                    todo.Push(new[] { m, c, o });
-                }
+                List<Point3d> v = face.Vertices;
                 int n = v.Count;
-                double[] d = dl.ToArray();
-                var cross = new Dictionary<long, Point3d>();
+                double[] d = v.Select(field).ToArray();
                 var outs = new[] { new Surface(), new Surface() };
                 var idx = new[] { new Dictionary<long, int>(), new Dictionary<long, int>() };
                 Func<int, long, Point3d, int> index = (s, key, p) =>
@@ -252,124 +281,202 @@ namespace Rhino.Geometry
                     if (!idx[s].TryGetValue(key, out k)) { k = outs[s].Vertices.Count; outs[s].Vertices.Add(p); idx[s][key] = k; }
                     return k;
                 };
-                foreach (int[] t in tris)
+                foreach (int[] t in face.Triangles)
                 {
-                    bool neg = d[t[0]] < 0 || d[t[1]] < 0 || d[t[2]] < 0, pos = d[t[0]] > 0 || d[t[1]] > 0 || d[t[2]] > 0;
-                    for (int s = 0; s < 2; s++)
+                    bool neg = t.Any(i => d[i] < 0), pos = t.Any(i => d[i] > 0);
+                    // A triangle lying in the zero level goes behind.
+                    for (int s = pos && !neg ? 1 : 0; s < (pos ? 2 : 1); s++)
                     {
-                        // A triangle lying in the zero level goes behind.
-                        if (s == 0 ? pos && !neg : !pos) continue;
-                        double sg = s == 0 ? -1 : 1;
                         var poly = new List<int>();
                         for (int k = 0; k < 3; k++)
                         {
                             int i = t[k], j = t[(k + 1) % 3];
-                            if (sg * d[i] >= 0) poly.Add(index(s, i, v[i]));
-                            if (d[i] * d[j] < 0)
-                            {
-                                long key = n + (long)Math.Min(i, j) * n + Math.Max(i, j);
-                                Point3d p;
-                                if (!cross.TryGetValue(key, out p)) cross[key] = p = Crossing(v[i], d[i], v[j], d[j], detail > 0 ? field : null);
-                                poly.Add(index(s, key, p));
-                            }
+                            if ((2 * s - 1) * d[i] >= 0) poly.Add(index(s, i, v[i]));
+                            if (d[i] * d[j] < 0) poly.Add(index(s, n + (long)Math.Min(i, j) * n + Math.Max(i, j), Crossing(v[i], d[i], v[j], d[j])));
                         }
                         for (int k = 1; k + 1 < poly.Count; k++) outs[s].AddTriangle(poly[0], poly[k], poly[k + 1]);
                     }
                 }
-                for (int s = 0; s < 2; s++)
-                    if (outs[s].Triangles.Count > 0) res[s].AddFace(outs[s]);
-            }
-            return res;
+                return outs;
+            }));
         }
 
         /// <summary>
-        /// Where the field crosses zero between a and b (da, db of opposite signs), taken in a
-        /// fixed order of the ends so that faces sharing the edge agree; with f, refined on f.
+        /// The regions (loops: outer, then holes) that the segments cut triangle p (unit normal n)
+        /// into; chains running edge to edge split a region, closed ones cut a hole. Null without
+        /// segments.
         /// </summary>
-        internal static Point3d Crossing(Point3d a, double da, Point3d b, double db, Func<Point3d, double> f)
+        static List<List<List<Point3d>>> Regions(Point3d[] p, Vector3d n, List<Point3d[]> segs, double eps)
         {
-            if (b.X < a.X || (b.X == a.X && (b.Y < a.Y || (b.Y == a.Y && b.Z < a.Z))))
+            if (segs.Count == 0) return null;
+            List<Point3d> tri = p.ToList();
+            var regions = new List<List<List<Point3d>>> { new List<List<Point3d>> { tri } };
+            var pl = new Plane(p[0], n);
+            Func<List<Point3d>, Point3d, bool> inside = (loop, q) =>
             {
-                Point3d x = a; a = b; b = x;
-                double y = da; da = db; db = y;
-            }
-            double t0 = 0, t1 = 1, f0 = da, f1 = db, t = da / (da - db), len = a.DistanceTo(b);
-            Point3d p = Point3d.Lerp(a, b, t);
-            if (f == null) return p;
-            int side = 0;
-            for (int it = 0; it < 40; it++)
+                bool c = false;
+                double qx = (q - p[0]) * pl.XAxis, qy = (q - p[0]) * pl.YAxis;
+                for (int i = 0, j = loop.Count - 1; i < loop.Count; j = i++)
+                {
+                    double ax = (loop[i] - p[0]) * pl.XAxis, ay = (loop[i] - p[0]) * pl.YAxis, bx = (loop[j] - p[0]) * pl.XAxis, by = (loop[j] - p[0]) * pl.YAxis;
+                    if ((ay > qy) != (by > qy) && qx < (bx - ax) * (qy - ay) / (by - ay) + ax) c = !c;
+                }
+                return c;
+            };
+            var chains = Chain(segs.Select(s => (Key(s[0]), Key(s[1])))).Select(c => c.Select(k => new Point3d(k.Item1, k.Item2, k.Item3)).ToList());
+            foreach (List<Point3d> c in chains.OrderBy(c => c[0].Equals(c[c.Count - 1]) ? 1 : 0))
             {
-                double fp = f(p);
-                if (Math.Abs(fp) < 1e-10 || (t1 - t0) * len < 1e-10) break;
-                // Illinois: halving the stale end keeps the false position from stalling.
-                if ((fp < 0) == (f0 < 0)) { t0 = t; f0 = fp; if (side == -1) f1 /= 2; side = -1; }
-                else { t1 = t; f1 = fp; if (side == 1) f0 /= 2; side = 1; }
-                t = (t0 * f1 - t1 * f0) / (f1 - f0);
-                p = Point3d.Lerp(a, b, t);
+                bool closed = c[0].Equals(c[c.Count - 1]);
+                // Pieces at the chain's ends running along the triangle's edges split nothing.
+                for (int end = 0; end < 2 && !closed; end++, c.Reverse())
+                    while (c.Count > 1 && Position(tri, Point3d.Lerp(c[0], c[1], 0.5))[1] <= 10 * eps) c.RemoveAt(0);
+                if (c.Count < (closed ? 4 : 2) || (!closed && (Position(tri, c[0])[1] > 10 * eps || Position(tri, c[c.Count - 1])[1] > 10 * eps))) continue;
+                int k = (c.Count - 1) / 2;
+                List<List<Point3d>> r = regions.FirstOrDefault(x => inside(x[0], Point3d.Lerp(c[k], c[k + 1], 0.5)));
+                if (r == null) continue;
+                if (closed)
+                {
+                    c.RemoveAt(c.Count - 1);
+                    r.Add(c);
+                    regions.Add(new List<List<Point3d>> { c });
+                    continue;
+                }
+                double s0 = Position(r[0], c[0])[0], s1 = Position(r[0], c[c.Count - 1])[0];
+                if (Math.Abs(s0 - s1) < 1e-12) continue;
+                var ra = new List<List<Point3d>> { c.Concat(Walk(r[0], s1, s0)).ToList() };
+                var rb = new List<List<Point3d>> { Enumerable.Reverse(c).Concat(Walk(r[0], s0, s1)).ToList() };
+                foreach (List<Point3d> h in r.Skip(1)) (inside(ra[0], h[0]) ? ra : rb).Add(h);
+                regions.Remove(r);
+                regions.Add(ra);
+                regions.Add(rb);
             }
-            return p;
+            return regions;
+        }
+
+        static (double, double, double) Key(Point3d p) { return (p.X + 0.0, p.Y + 0.0, p.Z + 0.0); }
+
+        /// <summary>
+        /// Where q lies along the closed loop (edge index plus parameter), and how far off.
+        /// </summary>
+        static double[] Position(List<Point3d> loop, Point3d q)
+        {
+            var best = new[] { 0, double.MaxValue };
+            for (int i = 0; i < loop.Count; i++)
+            {
+                Point3d a = loop[i];
+                Vector3d ab = loop[(i + 1) % loop.Count] - a;
+                double t = ab * ab > 0 ? Math.Max(0, Math.Min(1, (q - a) * ab / (ab * ab))) : 0, d = (a + ab * t).DistanceTo(q);
+                if (d < best[1]) best = new[] { i + t, d };
+            }
+            return best;
+        }
+
+        /// <summary>The loop's corners met going on from position s to position e.</summary>
+        static List<Point3d> Walk(List<Point3d> loop, double s, double e)
+        {
+            int n = loop.Count;
+            double span = (e - s + n) % n;
+            var r = new List<Point3d>();
+            for (int k = (int)Math.Floor(s) + 1; ; k++)
+            {
+                double at = (k - s + n) % n;
+                if (at >= span || r.Count > n) return r;
+                if (at > 1e-12) r.Add(loop[k % n]);
+            }
         }
 
         /// <summary>
-        /// Both sides of the brep clipped exactly by the plane, each closed by a flat cap filling
-        /// the section loops: [behind the normal, in front].
+        /// Chains segments (each pair once) through shared ends; a closed chain ends with its first
+        /// end again.
         /// </summary>
-        internal static Brep[] SplitCapped(Brep b, Plane pl)
+        static List<List<T>> Chain<T>(IEnumerable<(T, T)> segs)
         {
-            Func<Point3d, double> f = PlaneField(b, pl);
-            Brep[] parts = Clip(b, f, 0);
+            var seen = new HashSet<(T, T)>();
+            var list = segs.Where(s => !s.Item1.Equals(s.Item2) && seen.Add(s) && seen.Add((s.Item2, s.Item1))).ToList();
+            var adj = new Dictionary<T, List<int>>();
+            for (int i = 0; i < list.Count; i++)
+                foreach (T e in new[] { list[i].Item1, list[i].Item2 })
+                {
+                    if (!adj.ContainsKey(e)) adj[e] = new List<int>();
+                    adj[e].Add(i);
+                }
+            var used = new bool[list.Count];
+            var chains = new List<List<T>>();
+            for (int s0 = 0; s0 < list.Count; s0++)
+            {
+                if (used[s0]) continue;
+                used[s0] = true;
+                var c = new List<T> { list[s0].Item1, list[s0].Item2 };
+                for (int pass = 0; pass < 2; pass++, c.Reverse())
+                    while (!c[0].Equals(c[c.Count - 1]))
+                    {
+                        T end = c[c.Count - 1];
+                        int k = adj[end].Where(i => !used[i]).DefaultIfEmpty(-1).First();
+                        if (k < 0) break;
+                        used[k] = true;
+                        c.Add(list[k].Item1.Equals(end) ? list[k].Item2 : list[k].Item1);
+                    }
+                chains.Add(c);
+            }
+            return chains;
+        }
+
+        /// <summary>
+        /// Where a linear field crosses zero between a and b, in a fixed order of the ends so that
+        /// faces sharing the edge agree.
+        /// </summary>
+        internal static Point3d Crossing(Point3d a, double da, Point3d b, double db)
+        {
+            bool swap = b.X < a.X || (b.X == a.X && (b.Y < a.Y || (b.Y == a.Y && b.Z < a.Z)));
+            return swap ? Point3d.Lerp(b, a, db / (db - da)) : Point3d.Lerp(a, b, da / (da - db));
+        }
+
+        /// <summary>
+        /// Both sides clipped exactly by the plane, [behind, in front], the first (and the second
+        /// when told) capped by the section loops filled.
+        /// </summary>
+        internal static Brep[] SplitCapped(Brep b, Plane pl, bool capFront, double eps)
+        {
+            Func<Point3d, double> f = PlaneField(eps, pl);
+            Brep[] parts = Clip(b, f);
             var m = WeldedMesh.Of(b.FaceList);
-            List<List<Point3d>> loops = Section(m, m.P.Select(f).ToArray(), true, JoinTolerance(m)).Where(IsClosed).ToList();
-            if (loops.Count > 0)
-            {
-                if (parts[0].IsValid) parts[0].AddFace(Surface.TriangulatePlanarLoops(loops, pl.Normal));
-                if (parts[1].IsValid) parts[1].AddFace(Surface.TriangulatePlanarLoops(loops, -pl.Normal));
-            }
+            List<List<Point3d>> loops = Section(m, m.P.Select(f).ToArray(), true).Where(IsClosed).ToList();
+            if (loops.Count == 0) return parts;
+            if (parts[0].IsValid) parts[0].AddFace(Surface.TriangulatePlanarLoops(loops, pl.Normal));
+            if (parts[1].IsValid && capFront) parts[1].AddFace(Surface.TriangulatePlanarLoops(loops, -pl.Normal));
             return parts;
         }
 
         static bool IsClosed(List<Point3d> c) { return c.Count > 3 && c[0].DistanceTo(c[c.Count - 1]) == 0; }
 
-        static double JoinTolerance(WeldedMesh m) { return Math.Max(0.002, 2e-3 * BoundingBox.FromPoints(m.P).Diagonal.Length); }
-
         /// <summary>
-        /// The region of the plane (the planar brep's) inside the closed cutter: the cutter's
-        /// section loops filled, kept within the planar brep. Null when the loops do not close.
+        /// The region of the plane inside the closed cutter (its section loops filled), kept within
+        /// the planar brep; null when the loops do not close.
         /// </summary>
         internal static Brep SectionRegion(Brep planar, Brep cutter, Plane pl)
         {
             List<List<Point3d>> loops = PlaneSection(WeldedMesh.Of(cutter.FaceList), pl);
             if (loops.Any(c => !IsClosed(c))) return null;
             Surface fill = Surface.TriangulatePlanarLoops(loops, pl.Normal);
-            var tris = planar.AllTriangles().ToList();
+            List<Point3d[]> tris = planar.AllTriangles().ToList();
             double tol = 1e-9 * Scale(planar);
-            Func<Point3d, Point3d[], bool> inTri = (p, t) =>
+            List<BoundingBox> boxes = tris.Select(t => BoundingBox.FromPoints(t)).ToList();
+            Func<BoundingBox, BoundingBox, bool> apart = (u, w) => u.Min.X > w.Max.X + tol || u.Max.X < w.Min.X - tol || u.Min.Y > w.Max.Y + tol || u.Max.Y < w.Min.Y - tol || u.Min.Z > w.Max.Z + tol || u.Max.Z < w.Min.Z - tol;
+            Func<Point3d[], int, Vector3d> edgeIn = (t, k) => Vector3d.CrossProduct(Vector3d.CrossProduct(t[1] - t[0], t[2] - t[0]), t[(k + 1) % 3] - t[k]);
+            Func<Point3d, int, bool> inTri = (p, i) => !apart(boxes[i], new BoundingBox(p, p)) && Enumerable.Range(0, 3).All(k => (p - tris[i][k]) * edgeIn(tris[i], k) >= -tol * edgeIn(tris[i], k).Length);
+            if (!fill.Vertices.All(p => Enumerable.Range(0, tris.Count).Any(i => inTri(p, i))))
             {
-                Vector3d n = Vector3d.CrossProduct(t[1] - t[0], t[2] - t[0]);
-                for (int k = 0; k < 3; k++)
-                    if (Vector3d.CrossProduct(t[(k + 1) % 3] - t[k], p - t[k]) * n < -tol * n.Length) return false;
-                return true;
-            };
-            if (!fill.Vertices.All(p => tris.Any(t => inTri(p, t))))
-            {
-                // Some of the region overhangs the planar brep: keep its overlap with each triangle.
                 var clipped = new Surface();
-                foreach (int[] ft in fill.Triangles)
-                {
-                    Point3d[] a = ft.Select(i => fill.Vertices[i]).ToArray();
-                    BoundingBox ab = BoundingBox.FromPoints(a);
-                    foreach (Point3d[] t in tris)
+                foreach (Point3d[] a in fill.Triangles.Select(ft => ft.Select(i => fill.Vertices[i]).ToArray()))
+                    for (int i = 0; i < tris.Count; i++)
                     {
-                        BoundingBox tb = BoundingBox.FromPoints(t);
-                        if (tb.Min.X > ab.Max.X || tb.Max.X < ab.Min.X || tb.Min.Y > ab.Max.Y || tb.Max.Y < ab.Min.Y || tb.Min.Z > ab.Max.Z + tol || tb.Max.Z < ab.Min.Z - tol) continue;
-                        Vector3d n = Vector3d.CrossProduct(t[1] - t[0], t[2] - t[0]);
+                        if (apart(boxes[i], BoundingBox.FromPoints(a))) continue;
                         List<Point3d> poly = a.ToList();
-                        for (int k = 0; k < 3 && poly.Count > 2; k++) poly = ClipPolygon(poly, t[k], Vector3d.CrossProduct(n, t[(k + 1) % 3] - t[k]));
+                        for (int k = 0; k < 3 && poly.Count > 2; k++) poly = ClipPolygon(poly, tris[i][k], edgeIn(tris[i], k));
                         int start = clipped.Vertices.Count;
                         clipped.Vertices.AddRange(poly);
                         for (int k = 1; k + 1 < poly.Count; k++) clipped.AddTriangle(start, start + k, start + k + 1);
                     }
-                }
                 fill = clipped;
             }
             var r = new Brep();
@@ -392,27 +499,24 @@ namespace Rhino.Geometry
         }
 
         /// <summary>
-        /// The section of the welded mesh by the plane; a plane that only touches the mesh (no
-        /// crossing whichever side its vertices on the plane are counted) gives nothing.
+        /// The section of the mesh by the plane; nothing when the plane only touches it (no
+        /// crossing however its vertices on the plane count).
         /// </summary>
         internal static List<List<Point3d>> PlaneSection(WeldedMesh m, Plane pl)
         {
-            double eps = 1e-10 * Math.Max(1, BoundingBox.FromPoints(m.P).Diagonal.Length);
-            double[] d = m.P.Select(p => { double x = pl.DistanceTo(p); return Math.Abs(x) <= eps ? 0 : x; }).ToArray();
-            double tol = JoinTolerance(m);
-            List<List<Point3d>> r = Section(m, d, true, tol);
-            if (r.Count > 0 && d.Contains(0) && Section(m, d, false, tol).Count == 0) r.Clear();
+            double[] d = m.P.Select(PlaneField(1e-10 * m.Size, pl)).ToArray();
+            List<List<Point3d>> r = Section(m, d, true);
+            if (r.Count > 0 && d.Contains(0) && Section(m, d, false).Count == 0) r.Clear();
             return r;
         }
 
         /// <summary>
-        /// Polylines where the zero level of d (one value a vertex) cuts the mesh, vertices at
-        /// zero counted as positive or negative as told. Each triangle gives a segment from its
-        /// edge crossed from + to - to the one crossed from - to +, so opposite segments (a plane
-        /// touching along an edge) cancel. Segments chain through shared crossings; open chains
-        /// whose ends lie within the tolerance join. Closed ones end with their first point.
+        /// Polylines where the zero level of d (one value a vertex, zeros counted as told) cuts the
+        /// mesh. A triangle's segment runs from its edge crossed + to - to the one crossed - to +,
+        /// so the opposite segments of a plane touching along an edge cancel. Open chains whose
+        /// ends lie close join; closed ones end with their first point.
         /// </summary>
-        internal static List<List<Point3d>> Section(WeldedMesh m, double[] d, bool zeroPositive, double joinTol)
+        internal static List<List<Point3d>> Section(WeldedMesh m, double[] d, bool zeroPositive)
         {
             int n = m.P.Count;
             var pts = new Dictionary<long, Point3d>();
@@ -426,49 +530,22 @@ namespace Rhino.Geometry
                     bool pi = d[i] > 0 || (d[i] == 0 && zeroPositive), pj = d[j] > 0 || (d[j] == 0 && zeroPositive);
                     if (pi == pj) continue;
                     long key = d[i] == 0 ? i : d[j] == 0 ? j : n + (long)Math.Min(i, j) * n + Math.Max(i, j);
-                    if (!pts.ContainsKey(key)) pts[key] = key < n ? m.P[(int)key] : Crossing(m.P[i], d[i], m.P[j], d[j], null);
+                    if (!pts.ContainsKey(key)) pts[key] = key < n ? m.P[(int)key] : Crossing(m.P[i], d[i], m.P[j], d[j]);
                     if (pi) from = key; else to = key;
                 }
                 if (from >= 0 && to >= 0 && from != to && !segs.Remove((to, from))) segs.Add((from, to));
             }
-            var list = segs.ToList();
-            var adj = new Dictionary<long, List<int>>();
-            for (int s = 0; s < list.Count; s++)
-                foreach (long key in new[] { list[s].Item1, list[s].Item2 })
-                {
-                    if (!adj.ContainsKey(key)) adj[key] = new List<int>();
-                    adj[key].Add(s);
-                }
-            var used = new bool[list.Count];
             var chains = new List<List<Point3d>>();
             var open = new List<Curve>();
-            for (int s0 = 0; s0 < list.Count; s0++)
-            {
-                if (used[s0]) continue;
-                used[s0] = true;
-                var chain = new List<long> { list[s0].Item1, list[s0].Item2 };
-                Action extend = () =>
-                {
-                    while (chain[0] != chain[chain.Count - 1])
-                    {
-                        long end = chain[chain.Count - 1];
-                        int next = adj[end].Where(s => !used[s]).OrderBy(s => list[s].Item1 == end ? 0 : 1).DefaultIfEmpty(-1).First();
-                        if (next < 0) return;
-                        used[next] = true;
-                        chain.Add(list[next].Item1 == end ? list[next].Item2 : list[next].Item1);
-                    }
-                };
-                extend();
-                if (chain[0] != chain[chain.Count - 1]) { chain.Reverse(); extend(); chain.Reverse(); }
-                List<Point3d> c = chain.Select(key => pts[key]).ToList();
-                if (chain[0] == chain[chain.Count - 1]) { if (c.Count > 3) chains.Add(c); }
-                else open.Add(new NurbsCurve(c));
-            }
-            foreach (Curve c in Curve.JoinCurves(open, joinTol))
+            foreach (List<long> c in Chain(segs))
+                if (c[0] != c[c.Count - 1]) open.Add(new NurbsCurve(c.Select(k => pts[k])));
+                else if (c.Count > 3) chains.Add(c.Select(k => pts[k]).ToList());
+            double tol = Math.Max(0.002, 2e-3 * m.Size);
+            foreach (Curve c in Curve.JoinCurves(open, tol))
             {
                 List<Point3d> p = c.Points;
                 double gap = p[0].DistanceTo(p[p.Count - 1]);
-                if (p.Count > 3 && gap <= joinTol && 10 * gap < c.GetLength()) p.Add(p[0]);
+                if (p.Count > 3 && gap <= tol && 10 * gap < c.GetLength()) p.Add(p[0]);
                 chains.Add(p);
             }
             return chains;
@@ -477,29 +554,22 @@ namespace Rhino.Geometry
         /// <summary>The colour of the hue in degrees (0 red, 120 green, 240 blue).</summary>
         internal static Color Hue(double h)
         {
-            double x = h / 60.0;
-            int i = Math.Min(5, (int)Math.Floor(x));
-            double f = x - i;
-            int q = (int)Math.Round(255 * (1 - f)), t = (int)Math.Round(255 * f);
-            switch (i)
-            {
-                case 0: return Color.FromArgb(255, t, 0);
-                case 1: return Color.FromArgb(q, 255, 0);
-                case 2: return Color.FromArgb(0, 255, t);
-                case 3: return Color.FromArgb(0, q, 255);
-                case 4: return Color.FromArgb(t, 0, 255);
-                default: return Color.FromArgb(255, 0, q);
-            }
+            Func<int, int> f = m => { double k = (m + h / 60) % 6; return (int)Math.Round(255 * (1 - Math.Max(0, Math.Min(1, Math.Min(k, 4 - k))))); };
+            return Color.FromArgb(f(5), f(3), f(1));
         }
     }
 
-    /// <summary>Triangles of several surfaces or meshes as one mesh, coincident vertices welded.</summary>
+    /// <summary>
+    /// The triangles of several surfaces or meshes as one mesh, coincident vertices welded.
+    /// </summary>
     internal class WeldedMesh
     {
         internal List<Point3d> P = new List<Point3d>();
         internal List<int[]> T = new List<int[]>();
         /// <summary>For each input surface, its vertices' indices in P.</summary>
         internal List<int[]> Maps = new List<int[]>();
+        /// <summary>The diagonal of the bounding box, at least 1.</summary>
+        internal double Size;
         readonly Dictionary<long, List<int>> hash = new Dictionary<long, List<int>>();
         double tol;
 
@@ -511,16 +581,14 @@ namespace Rhino.Geometry
         internal static WeldedMesh Of(List<Tuple<List<Point3d>, List<int[]>>> parts)
         {
             var m = new WeldedMesh();
-            m.tol = 1e-7 * Math.Max(1, BoundingBox.FromPoints(parts.SelectMany(p => p.Item1)).Diagonal.Length);
+            m.Size = Math.Max(1, BoundingBox.FromPoints(parts.SelectMany(p => p.Item1)).Diagonal.Length);
+            m.tol = 1e-7 * m.Size;
             foreach (var part in parts)
             {
                 int[] map = part.Item1.Select(m.Add).ToArray();
                 m.Maps.Add(map);
                 foreach (int[] t in part.Item2)
-                {
-                    int a = map[t[0]], b = map[t[1]], c = map[t[2]];
-                    if (a != b && b != c && a != c) m.T.Add(new[] { a, b, c });
-                }
+                    if (map[t[0]] != map[t[1]] && map[t[1]] != map[t[2]] && map[t[0]] != map[t[2]]) m.T.Add(new[] { map[t[0]], map[t[1]], map[t[2]] });
             }
             return m;
         }
@@ -544,9 +612,16 @@ namespace Rhino.Geometry
 
         static long Key(long i, long j, long k) { return (i * 73856093L) ^ (j * 19349663L) ^ (k * 83492791L); }
 
+        /// <summary>The corner angle of triangle t at its k-th corner.</summary>
+        internal double Angle(int[] t, int k)
+        {
+            Vector3d e1 = P[t[(k + 1) % 3]] - P[t[k]], e2 = P[t[(k + 2) % 3]] - P[t[k]];
+            return Math.Acos(Math.Max(-1, Math.Min(1, e1 * e2 / (e1.Length * e2.Length))));
+        }
+
         /// <summary>
-        /// Discrete Gaussian curvature at each vertex: angle defect (2 pi, or pi on a border,
-        /// less the corner angles) over a third of the incident triangles' area.
+        /// Discrete Gaussian curvature at each vertex: angle defect (2 pi, pi on a border) over a
+        /// third of the incident triangles' area.
         /// </summary>
         internal double[] GaussianCurvature()
         {
@@ -555,34 +630,26 @@ namespace Rhino.Geometry
             var area = new double[n];
             var edges = new Dictionary<long, int>();
             foreach (int[] t in T)
-            {
-                double a = Vector3d.CrossProduct(P[t[1]] - P[t[0]], P[t[2]] - P[t[0]]).Length / 6;
                 for (int k = 0; k < 3; k++)
                 {
-                    int v = t[k], v1 = t[(k + 1) % 3], v2 = t[(k + 2) % 3];
-                    Vector3d e1 = P[v1] - P[v], e2 = P[v2] - P[v];
-                    angle[v] += Math.Acos(Math.Max(-1, Math.Min(1, e1 * e2 / (e1.Length * e2.Length))));
-                    area[v] += a;
+                    int v = t[k], v1 = t[(k + 1) % 3];
+                    angle[v] += Angle(t, k);
+                    area[v] += Vector3d.CrossProduct(P[t[1]] - P[t[0]], P[t[2]] - P[t[0]]).Length / 6;
                     long key = (long)Math.Min(v, v1) * n + Math.Max(v, v1);
                     int c;
                     edges.TryGetValue(key, out c);
                     edges[key] = c + 1;
                 }
-            }
             var border = new bool[n];
-            foreach (var e in edges)
-                if (e.Value == 1) { border[e.Key / n] = true; border[e.Key % n] = true; }
-            var k2 = new double[n];
-            for (int v = 0; v < n; v++)
-                k2[v] = area[v] > 0 ? ((border[v] ? Math.PI : 2 * Math.PI) - angle[v]) / area[v] : 0;
-            return k2;
+            foreach (var e in edges.Where(e => e.Value == 1)) border[e.Key / n] = border[e.Key % n] = true;
+            return Enumerable.Range(0, n).Select(v => area[v] > 0 ? ((border[v] ? Math.PI : 2 * Math.PI) - angle[v]) / area[v] : 0).ToArray();
         }
     }
 
     /// <summary>
-    /// Signed distance to a triangle mesh: the distance to the nearest point, positive in front
-    /// of the normal there (angle-weighted pseudo-normals at vertices, summed ones at edges).
-    /// Nearest triangles are found through a bounding-box tree; plain arrays keep it quick.
+    /// Signed distance to a triangle mesh: positive in front of the normal at the nearest point
+    /// (angle-weighted pseudo-normals at vertices, summed at edges), found through a bounding-box
+    /// tree.
     /// </summary>
     internal class SignedDistance
     {
@@ -590,11 +657,10 @@ namespace Rhino.Geometry
         readonly int[] tri;      // 3 a triangle
         readonly double[] nrm;   // 21 a triangle: face, vertices a, b, c, edges ab, bc, ca
         readonly double[] box;   // 6 a node: min, max
-        readonly List<int> kids = new List<int>(); // 2 a node: children, or (-start-1, count) for a leaf
-        readonly int[] order;
+        readonly List<int> kids = new List<int>(); // 2 a node: children, or (-start - 1, count) for a leaf
         readonly List<double> boxes = new List<double>();
-        /// <summary>The median edge length: the detail that clipping by this field resolves.</summary>
-        internal readonly double Detail;
+        readonly int[] order;
+        readonly int[] stack = new int[256];
 
         internal SignedDistance(Brep cutter)
         {
@@ -603,8 +669,8 @@ namespace Rhino.Geometry
             x = P.SelectMany(p => new[] { p.X, p.Y, p.Z }).ToArray();
             var vn = new Vector3d[P.Count];
             var en = new Dictionary<long, Vector3d>();
-            var fn = new List<Vector3d>();
             var ts = new List<int[]>();
+            var fn = new List<Vector3d>();
             Func<int, int, long> key = (a, b) => (long)Math.Min(a, b) * P.Count + Math.Max(a, b);
             foreach (int[] t in m.T)
             {
@@ -614,12 +680,10 @@ namespace Rhino.Geometry
                 fn.Add(c);
                 for (int k = 0; k < 3; k++)
                 {
-                    int v = t[k], v1 = t[(k + 1) % 3], v2 = t[(k + 2) % 3];
-                    Vector3d e1 = P[v1] - P[v], e2 = P[v2] - P[v];
-                    vn[v] += c * Math.Acos(Math.Max(-1, Math.Min(1, e1 * e2 / (e1.Length * e2.Length))));
+                    vn[t[k]] += c * m.Angle(t, k);
                     Vector3d s;
-                    en.TryGetValue(key(v, v1), out s);
-                    en[key(v, v1)] = s + c;
+                    en.TryGetValue(key(t[k], t[(k + 1) % 3]), out s);
+                    en[key(t[k], t[(k + 1) % 3])] = s + c;
                 }
             }
             int n = ts.Count;
@@ -630,13 +694,9 @@ namespace Rhino.Geometry
             {
                 int[] v = ts[t];
                 var ns = new[] { fn[t], vn[v[0]], vn[v[1]], vn[v[2]], en[key(v[0], v[1])], en[key(v[1], v[2])], en[key(v[2], v[0])] };
-                for (int k = 0; k < 7; k++) { nrm[21 * t + 3 * k] = ns[k].X; nrm[21 * t + 3 * k + 1] = ns[k].Y; nrm[21 * t + 3 * k + 2] = ns[k].Z; }
+                for (int k = 0; k < 21; k++) nrm[21 * t + k] = ns[k / 3][k % 3];
                 for (int a = 0; a < 3; a++) centre[3 * t + a] = (x[3 * v[0] + a] + x[3 * v[1] + a] + x[3 * v[2] + a]) / 3;
             }
-            var lengths = new List<double>();
-            for (int i = 0; i < tri.Length; i++) lengths.Add(P[tri[i]].DistanceTo(P[tri[i % 3 == 2 ? i - 2 : i + 1]]));
-            lengths.Sort();
-            Detail = lengths.Count > 0 ? lengths[lengths.Count / 2] / 4 : 0;
             order = Enumerable.Range(0, n).ToArray();
             if (n > 0) Build(0, n, centre);
             box = boxes.ToArray();
@@ -646,23 +706,20 @@ namespace Rhino.Geometry
         {
             var b = new[] { double.MaxValue, double.MaxValue, double.MaxValue, double.MinValue, double.MinValue, double.MinValue };
             for (int i = start; i < start + count; i++)
-                for (int k = 0; k < 3; k++)
-                    for (int a = 0; a < 3; a++)
-                    {
-                        double c = x[3 * tri[3 * order[i] + k] + a];
-                        if (c < b[a]) b[a] = c;
-                        if (c > b[3 + a]) b[3 + a] = c;
-                    }
+                for (int k = 0; k < 9; k++)
+                {
+                    double c = x[3 * tri[3 * order[i] + k / 3] + k % 3];
+                    b[k % 3] = Math.Min(b[k % 3], c);
+                    b[3 + k % 3] = Math.Max(b[3 + k % 3], c);
+                }
             int id = boxes.Count / 6;
             boxes.AddRange(b);
             kids.Add(-start - 1);
             kids.Add(count);
             if (count <= 4) return id;
             int axis = b[3] - b[0] >= b[4] - b[1] && b[3] - b[0] >= b[5] - b[2] ? 0 : b[4] - b[1] >= b[5] - b[2] ? 1 : 2;
-            var keys = new double[count];
-            var run = new int[count];
-            for (int i = 0; i < count; i++) { run[i] = order[start + i]; keys[i] = centre[3 * run[i] + axis]; }
-            Array.Sort(keys, run);
+            int[] run = order.Skip(start).Take(count).ToArray();
+            Array.Sort(run.Select(t => centre[3 * t + axis]).ToArray(), run);
             Array.Copy(run, 0, order, start, count);
             int left = Build(start, count / 2, centre), right = Build(start + count / 2, count - count / 2, centre);
             kids[2 * id] = left;
@@ -673,9 +730,9 @@ namespace Rhino.Geometry
         double BoxDistance2(int id, double px, double py, double pz)
         {
             int o = 6 * id;
-            double dx = Math.Max(0, Math.Max(box[o] - px, px - box[o + 3]));
-            double dy = Math.Max(0, Math.Max(box[o + 1] - py, py - box[o + 4]));
-            double dz = Math.Max(0, Math.Max(box[o + 2] - pz, pz - box[o + 5]));
+            double dx = px < box[o] ? box[o] - px : px > box[o + 3] ? px - box[o + 3] : 0;
+            double dy = py < box[o + 1] ? box[o + 1] - py : py > box[o + 4] ? py - box[o + 4] : 0;
+            double dz = pz < box[o + 2] ? box[o + 2] - pz : pz > box[o + 5] ? pz - box[o + 5] : 0;
             return dx * dx + dy * dy + dz * dz;
         }
 
@@ -684,7 +741,6 @@ namespace Rhino.Geometry
         {
             if (order.Length == 0) return 1;
             double px = p.X, py = p.Y, pz = p.Z, best = double.MaxValue, sign = 1;
-            var stack = new int[128];
             int top = 0;
             stack[top++] = 0;
             while (top > 0)
@@ -715,8 +771,57 @@ namespace Rhino.Geometry
         }
 
         /// <summary>
-        /// Nearest point q of triangle (ia, ib, ic) to p (Ericson); returns where it lies: 0
-        /// inside, 1..3 at a, b, c, 4..6 on edges ab, bc, ca.
+        /// The segments where the mesh's triangles cross triangle p (unit normal n), clipped to it;
+        /// a mesh edge lying in p's plane counts.
+        /// </summary>
+        internal List<Point3d[]> Segments(Point3d[] p, Vector3d n, double eps)
+        {
+            var res = new List<Point3d[]>();
+            BoundingBox pb = BoundingBox.FromPoints(p);
+            int top = 0;
+            if (order.Length > 0) stack[top++] = 0;
+            while (top > 0)
+            {
+                int id = stack[--top], o = 6 * id;
+                if (box[o] > pb.Max.X + eps || box[o + 3] < pb.Min.X - eps || box[o + 1] > pb.Max.Y + eps || box[o + 4] < pb.Min.Y - eps || box[o + 2] > pb.Max.Z + eps || box[o + 5] < pb.Min.Z - eps) continue;
+                int a = kids[2 * id], b = kids[2 * id + 1];
+                if (a >= 0) { stack[top++] = a; stack[top++] = b; continue; }
+                for (int i = -a - 1; i < -a - 1 + b; i++)
+                {
+                    var u = new Point3d[3];
+                    var du = new double[3];
+                    for (int k = 0; k < 3; k++)
+                    {
+                        int v = 3 * tri[3 * order[i] + k];
+                        u[k] = new Point3d(x[v], x[v + 1], x[v + 2]);
+                        du[k] = (u[k] - p[0]) * n;
+                        if (Math.Abs(du[k]) <= eps) du[k] = 0;
+                    }
+                    var q = new List<Point3d>();
+                    for (int k = 0; k < 3; k++)
+                        if (du[k] == 0) q.Add(u[k]);
+                        else if (du[k] * du[(k + 1) % 3] < 0) q.Add(Cut.Crossing(u[k], du[k], u[(k + 1) % 3], du[(k + 1) % 3]));
+                    if (q.Count != 2) continue;
+                    Point3d s0 = q[0], s1 = q[1];
+                    bool inside = true;
+                    for (int e = 0; e < 3 && inside; e++)
+                    {
+                        Vector3d m = Vector3d.CrossProduct(n, p[(e + 1) % 3] - p[e]);
+                        m.Unitize();
+                        double f0 = (s0 - p[e]) * m, f1 = (s1 - p[e]) * m;
+                        inside = f0 >= -eps || f1 >= -eps;
+                        if (f0 < -eps) s0 = Point3d.Lerp(s0, s1, f0 / (f0 - f1));
+                        else if (f1 < -eps) s1 = Point3d.Lerp(s0, s1, f0 / (f0 - f1));
+                    }
+                    if (inside && s0.DistanceTo(s1) > eps) res.Add(new[] { s0, s1 });
+                }
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Nearest point q of the triangle to p (Ericson): 0 inside, 1..3 at a corner, 4..6 on edge
+        /// ab, bc, ca.
         /// </summary>
         int Closest(double px, double py, double pz, int ia, int ib, int ic, out double qx, out double qy, out double qz)
         {
@@ -759,26 +864,19 @@ namespace Rhino.Geometry
         {
             if (brep == null) return null;
             List<Point3d[]> tris = brep.AllTriangles().ToList();
-            double area = 0;
-            var c = new Vector3d();
-            foreach (Point3d[] t in tris)
-            {
-                double a = Vector3d.CrossProduct(t[1] - t[0], t[2] - t[0]).Length / 2;
-                area += a;
-                c += (new Vector3d(t[0]) + new Vector3d(t[1]) + new Vector3d(t[2])) * (a / 3);
-            }
-            if (area <= 0) return null;
-            var centroid = new Point3d(c * (1 / area));
+            Func<Point3d[], double> area = t => Vector3d.CrossProduct(t[1] - t[0], t[2] - t[0]).Length / 2;
+            double sum = tris.Sum(area);
+            if (sum <= 0) return null;
+            var c = new Point3d(tris.Aggregate(new Vector3d(), (s, t) => s + (new Vector3d(t[0]) + new Vector3d(t[1]) + new Vector3d(t[2])) * (area(t) / 3)) * (1 / sum));
             var m = new double[3];
             foreach (Point3d[] t in tris)
             {
-                double a = Vector3d.CrossProduct(t[1] - t[0], t[2] - t[0]).Length / 2;
-                Vector3d f0 = t[0] - centroid, f1 = t[1] - centroid, f2 = t[2] - centroid;
+                Vector3d f0 = t[0] - c, f1 = t[1] - c, f2 = t[2] - c;
                 // ∫ f² over a triangle, f linear: area/6 (f0² + f1² + f2² + f0 f1 + f1 f2 + f2 f0).
                 for (int k = 0; k < 3; k++)
-                    m[k] += a / 6 * (f0[k] * f0[k] + f1[k] * f1[k] + f2[k] * f2[k] + f0[k] * f1[k] + f1[k] * f2[k] + f2[k] * f0[k]);
+                    m[k] += area(t) / 6 * (f0[k] * f0[k] + f1[k] * f1[k] + f2[k] * f2[k] + f0[k] * f1[k] + f1[k] * f2[k] + f2[k] * f0[k]);
             }
-            return new AreaMassProperties { Area = area, Centroid = centroid, CentroidCoordinatesSecondMoments = new Vector3d(m[0], m[1], m[2]) };
+            return new AreaMassProperties { Area = sum, Centroid = c, CentroidCoordinatesSecondMoments = new Vector3d(m[0], m[1], m[2]) };
         }
 
         /// <summary>Area and centroid of the region a closed planar curve bounds.</summary>
@@ -795,8 +893,7 @@ namespace Rhino.Geometry
                 area += a;
                 c += (new Vector3d(p[0]) + new Vector3d(p[i]) + new Vector3d(p[i + 1])) * (a / 3);
             }
-            if (area <= 0) return null;
-            return new AreaMassProperties { Area = area, Centroid = new Point3d(c * (1 / area)) };
+            return area > 0 ? new AreaMassProperties { Area = area, Centroid = new Point3d(c * (1 / area)) } : null;
         }
     }
 }
@@ -806,8 +903,8 @@ namespace Rhino.Geometry.Intersect
     public static class Intersection
     {
         /// <summary>
-        /// The points where the lines through the points along the direction hit the breps'
-        /// triangles: for each point in turn, its hits in order along the direction.
+        /// Where the lines through the points along the direction hit the breps: each point's hits
+        /// in turn, in order along the direction.
         /// </summary>
         public static Point3d[] ProjectPointsToBreps(IEnumerable<Brep> breps, IEnumerable<Point3d> points, Vector3d direction, double tolerance)
         {
@@ -820,16 +917,9 @@ namespace Rhino.Geometry.Intersect
                 foreach (Point3d[] t in tris)
                 {
                     // Moller-Trumbore, for the whole line.
-                    Vector3d e1 = t[1] - t[0], e2 = t[2] - t[0], q = Vector3d.CrossProduct(direction, e2);
-                    double det = e1 * q;
-                    if (Math.Abs(det) < 1e-14 * e1.Length * e2.Length) continue;
-                    Vector3d s = p - t[0];
-                    double u = s * q / det;
-                    if (u < -1e-9 || u > 1 + 1e-9) continue;
-                    Vector3d r = Vector3d.CrossProduct(s, e1);
-                    double v = direction * r / det;
-                    if (v < -1e-9 || u + v > 1 + 1e-9) continue;
-                    hits.Add(e2 * r / det);
+                    Vector3d e1 = t[1] - t[0], e2 = t[2] - t[0], q = Vector3d.CrossProduct(direction, e2), s = p - t[0], r = Vector3d.CrossProduct(s, e1);
+                    double det = e1 * q, u = s * q / det, v = direction * r / det;
+                    if (Math.Abs(det) > 1e-14 * e1.Length * e2.Length && u >= -1e-9 && v >= -1e-9 && u + v <= 1 + 1e-9) hits.Add(e2 * r / det);
                 }
                 hits.Sort();
                 for (int i = 0; i < hits.Count; i++)

@@ -58,23 +58,14 @@ namespace Rhino.Geometry
                 s.Vertices.AddRange(pts);
             }
             var p2 = s.Vertices.Select(p => new[] { new Vector3d(p) * ux, new Vector3d(p) * uy }).ToArray();
-            Func<List<int>, double> area = r =>
-            {
-                double a = 0;
-                for (int i = 0; i < r.Count; i++)
-                {
-                    double[] p = p2[r[i]], q = p2[r[(i + 1) % r.Count]];
-                    a += p[0] * q[1] - q[0] * p[1];
-                }
-                return a / 2;
-            };
-            // Nesting depth: how many other loops hold a point of this one.
+            Func<List<int>, double> area = r => LoopAreaVector(r.Select(i => s.Vertices[i]).ToList()) * normal;
+            // Nesting depth: how many other loops hold the middle of this one's first edge.
             int n = rings.Count;
             var depth = new int[n];
             var inside = new bool[n, n];
             for (int i = 0; i < n; i++)
                 for (int j = 0; j < n; j++)
-                    if (i != j && Contains(p2, rings[j], Probe(p2, rings[i]))) { inside[i, j] = true; depth[i]++; }
+                    if (i != j && Contains(p2, rings[j], p2[rings[i][0]].Zip(p2[rings[i][1]], (a, b) => (a + b) / 2).ToArray())) { inside[i, j] = true; depth[i]++; }
             for (int o = 0; o < n; o++)
             {
                 if (depth[o] % 2 != 0) continue;
@@ -94,13 +85,6 @@ namespace Rhino.Geometry
                 EarClip(s, p2, outer);
             }
             return s;
-        }
-
-        /// <summary>A point just inside the loop's first corner, to test the loop's nesting.</summary>
-        static double[] Probe(double[][] p, List<int> r)
-        {
-            double[] a = p[r[0]], b = p[r[1]];
-            return new[] { a[0] + (b[0] - a[0]) * 0.5, a[1] + (b[1] - a[1]) * 0.5 };
         }
 
         static bool Contains(double[][] p, List<int> r, double[] q)
@@ -173,16 +157,20 @@ namespace Rhino.Geometry
             {
                 int c = r.Count;
                 int a = r[(i + c - 1) % c], b = r[i % c], d = r[(i + 1) % c];
-                bool ear = Cross(p[a], p[b], p[d]) > 1e-14 * Scale(p[a], p[b], p[d]);
+                double eps = 1e-12 * Scale(p[a], p[b], p[d]);
+                bool ear = Cross(p[a], p[b], p[d]) > eps;
                 double x0 = Math.Min(p[a][0], Math.Min(p[b][0], p[d][0])), x1 = Math.Max(p[a][0], Math.Max(p[b][0], p[d][0]));
                 double y0 = Math.Min(p[a][1], Math.Min(p[b][1], p[d][1])), y1 = Math.Max(p[a][1], Math.Max(p[b][1], p[d][1]));
+                double pad = 1e-9 * (x1 - x0 + y1 - y0);
+                x0 -= pad; x1 += pad; y0 -= pad; y1 += pad;
                 for (int k = 0; k < c && ear; k++)
                 {
                     int q = r[k];
                     double[] x = p[q];
                     if (q == a || q == b || q == d || x[0] < x0 || x[0] > x1 || x[1] < y0 || x[1] > y1) continue;
                     if (Same(x, p[a]) || Same(x, p[b]) || Same(x, p[d])) continue;
-                    ear = !(Cross(p[a], p[b], x) >= 0 && Cross(p[b], p[d], x) >= 0 && Cross(p[d], p[a], x) >= 0);
+                    // A corner on or near the triangle's edges also blocks it.
+                    ear = !(Cross(p[a], p[b], x) >= -eps && Cross(p[b], p[d], x) >= -eps && Cross(p[d], p[a], x) >= -eps);
                 }
                 // With no clean ear left, the corner with the largest turn is cut anyway.
                 if (!ear && stall >= c)
