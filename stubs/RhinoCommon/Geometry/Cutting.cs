@@ -27,10 +27,15 @@ namespace Rhino.Geometry
             return Cut.Valid(Cut.Clip(this, Cut.PlaneField(Cut.Hair(this), cutter))[0]);
         }
 
-        /// <summary>[the part behind the cutter's normal, the part in front]; empty when it does not cut.</summary>
+        /// <summary>
+        /// The pieces behind the cutter's normal, then those in front, each side's pieces from the
+        /// one nearest the brep's start; empty when it does not cut.
+        /// </summary>
         public Brep[] Split(Brep cutter, double intersectionTolerance)
         {
-            return Cut.Both(Cut.Clip(this, cutter));
+            Point3d start = FaceList[0].Vertices[0];
+            return Cut.Both(Cut.Clip(this, cutter)).SelectMany(side => Cut.Pieces(side)
+                .OrderBy(piece => piece.FaceList.SelectMany(f => f.Vertices).Min(v => v.DistanceTo(start)))).ToArray();
         }
 
         /// <summary>
@@ -57,7 +62,7 @@ namespace Rhino.Geometry
             foreach (Plane pl in planes)
             {
                 double[] d = r.FaceList.SelectMany(f => f.Vertices).Select(Cut.PlaneField(eps, pl)).ToArray();
-                if (d.Min() >= 0) return new Brep[0];
+                if (d.Length == 0 || d.Min() >= 0) return new Brep[0];
                 if (d.Max() > 0) r = Cut.SplitCapped(r, pl, false, eps)[0];
             }
             return Cut.Valid(r);
@@ -125,6 +130,27 @@ namespace Rhino.Geometry
         {
             a.FaceList.AddRange(b.FaceList);
             return a;
+        }
+
+        /// <summary>The connected pieces of a brep, each with its part of every face.</summary>
+        internal static IEnumerable<Brep> Pieces(Brep b)
+        {
+            var w = WeldedMesh.Of(b.FaceList);
+            int[] root = Enumerable.Range(0, w.P.Count).ToArray();
+            Func<int, int> find = i => { while (root[i] != i) i = root[i] = root[root[i]]; return i; };
+            foreach (int[] t in w.T)
+            {
+                root[find(t[1])] = find(t[0]);
+                root[find(t[2])] = find(t[0]);
+            }
+            var pieces = new Dictionary<int, Brep>();
+            for (int fi = 0; fi < b.FaceList.Count; fi++)
+                foreach (var group in b.FaceList[fi].Triangles.GroupBy(t => find(w.Maps[fi][t[0]])))
+                {
+                    if (!pieces.ContainsKey(group.Key)) pieces[group.Key] = new Brep();
+                    pieces[group.Key].AddFace(new Surface(b.FaceList[fi].Vertices, group));
+                }
+            return pieces.Values;
         }
 
         static double Scale(Brep b) { return Math.Max(1, b.GetBoundingBox(true).Diagonal.Length); }
