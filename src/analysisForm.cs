@@ -150,14 +150,7 @@ namespace planing_hull_modeller
             }
             // Savitsky wants the density as a mass: lb/ft³ is turned into slug/ft³.
             double density = isMetric() ? read(density_input) : read(density_input) / 32.174;
-            Boat boat;
-            try { boat = getBoat(); }
-            catch (Exception error)
-            {
-                MessageBox.Show("Unable to read the shafts from the hull.\n" + error.Message);
-                return;
-            }
-            Savitsky savitsky = new Savitsky(boat, density, read(viscosity_input), read(dcf_input), read(mFactor_input),
+            Savitsky savitsky = new Savitsky(getBoat(), density, read(viscosity_input), read(dcf_input), read(mFactor_input),
                 read(cd_input), read(margin_input), read(opc_input), blountFox_option.Checked);
 
             resistance_grid.Rows.Clear();
