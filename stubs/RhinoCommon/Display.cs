@@ -245,12 +245,12 @@ namespace Rhino.Display
     }
 
     /// <summary>
-    /// Orthographic projection looking from aft, starboard and above (the bow on +X, port on +Y),
-    /// fitted to a box with a margin.
+    /// Orthographic projection looking from aft, port and above (the bow on +X, port on +Y, the
+    /// side the plug-in models), fitted to a box with a margin.
     /// </summary>
     internal class Projection
     {
-        static readonly Vector3d dir = Unit(new Vector3d(1, 1.4, -0.8));      // from the eye into the scene
+        static readonly Vector3d dir = Unit(new Vector3d(1, -1.4, -0.8));      // from the eye into the scene
         static readonly Vector3d right = Unit(Vector3d.CrossProduct(dir, Vector3d.ZAxis));
         static readonly Vector3d up = Unit(Vector3d.CrossProduct(right, dir));
         internal readonly Vector3d Light = Unit(dir - right * 0.3 - up * 0.5);
