@@ -152,9 +152,7 @@ namespace Rhino.Geometry
         /// </summary>
         internal static List<int[]> Weld(List<BrepFace> faces, double tolerance)
         {
-            double tol = tolerance > 0 ? tolerance : 1e-9;
-            var cells = new Dictionary<long, List<int>>(KeyMix.Instance);
-            var reps = new List<Point3d>();
+            var points = new WeldedMesh(tolerance > 0 ? tolerance : 1e-9);
             var ids = new List<int[]>();
             foreach (BrepFace f in faces)
             {
@@ -164,27 +162,9 @@ namespace Rhino.Geometry
                 var map = new int[f.Vertices.Count];
                 for (int i = 0; i < f.Vertices.Count; i++)
                 {
-                    Point3d p = f.Vertices[i];
-                    long cx = (long)Math.Floor(p.X / tol), cy = (long)Math.Floor(p.Y / tol), cz = (long)Math.Floor(p.Z / tol);
-                    int found = -1;
-                    double best = tol;
-                    List<int> list;
-                    for (int q = 0; q < 27; q++)
-                        if (cells.TryGetValue(Cell(cx + q % 3 - 1, cy + q / 3 % 3 - 1, cz + q / 9 - 1), out list))
-                            foreach (int r in list)
-                            {
-                                double d = reps[r].DistanceTo(p);
-                                if (d <= best) { best = d; found = r; }
-                            }
-                    if (found < 0)
-                    {
-                        found = reps.Count;
-                        reps.Add(p);
-                        if (!cells.TryGetValue(Cell(cx, cy, cz), out list)) cells[Cell(cx, cy, cz)] = list = new List<int>();
-                        list.Add(found);
-                    }
+                    int found = points.Add(f.Vertices[i]);
                     int li;
-                    if (!local.TryGetValue(found, out li)) { li = verts.Count; local[found] = li; verts.Add(reps[found]); gid.Add(found); }
+                    if (!local.TryGetValue(found, out li)) { li = verts.Count; local[found] = li; verts.Add(points.P[found]); gid.Add(found); }
                     map[i] = li;
                 }
                 f.Vertices = verts;
@@ -193,8 +173,6 @@ namespace Rhino.Geometry
             }
             return ids;
         }
-
-        static long Cell(long x, long y, long z) { return x * 73856093L ^ y * 19349663L ^ z * 83492791L; }
 
         static long Key(int a, int b) { return (long)Math.Min(a, b) << 32 | (uint)Math.Max(a, b); }
 

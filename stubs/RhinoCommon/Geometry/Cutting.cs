@@ -599,6 +599,11 @@ namespace Rhino.Geometry
         readonly Dictionary<long, List<int>> hash = new Dictionary<long, List<int>>();
         double tol;
 
+        WeldedMesh() { }
+
+        /// <summary>An empty point index that welds points within the tolerance.</summary>
+        internal WeldedMesh(double tolerance) { tol = tolerance; }
+
         internal static WeldedMesh Of(IEnumerable<Surface> faces)
         {
             return Of(faces.Select(f => Tuple.Create(f.Vertices, f.Triangles)).ToList());
@@ -619,16 +624,20 @@ namespace Rhino.Geometry
             return m;
         }
 
-        int Add(Point3d p)
+        /// <summary>The index of the nearest point within the tolerance, else of p added.</summary>
+        internal int Add(Point3d p)
         {
             long i = (long)Math.Floor(p.X / tol), j = (long)Math.Floor(p.Y / tol), k = (long)Math.Floor(p.Z / tol);
             List<int> list;
+            int found = -1;
+            double best = tol;
             for (long a = i - 1; a <= i + 1; a++)
                 for (long b = j - 1; b <= j + 1; b++)
                     for (long c = k - 1; c <= k + 1; c++)
                         if (hash.TryGetValue(Key(a, b, c), out list))
                             foreach (int v in list)
-                                if (P[v].DistanceTo(p) <= tol) return v;
+                                if (P[v].DistanceTo(p) <= best) { best = P[v].DistanceTo(p); found = v; }
+            if (found >= 0) return found;
             long key = Key(i, j, k);
             if (!hash.TryGetValue(key, out list)) hash[key] = list = new List<int>();
             list.Add(P.Count);
