@@ -394,10 +394,10 @@ namespace paraCraft2
             if (waterlines_option.Checked)
             {
                 Curve[] waterlines = pHull.getWaterlines(waterlineDistance_inputval);
-                // The waterline count is the stem height divided by the spacing, truncated. For
-                // example, hk 2.0 and spacing 0.25 give 8, and spacing 0.3 gives 6. The same
-                // formula must be used when drawing.
-                int wlnum = (int)(hk_inputval / waterlineDistance_inputval);  // number of waterlines
+                // The waterline count is the stem height divided by the spacing, truncated (hk 2.0
+                // and spacing 0.3 give 6), but never more than the contours returned: a plane that
+                // only touches the hull gives none. The same count is used when drawing.
+                int wlnum = Math.Min((int)(hk_inputval / waterlineDistance_inputval), waterlines.Length);  // number of waterlines
                 waterlines_guid = new Guid[wlnum];
                 for (int i = 0; i < wlnum; i++)
                 {
@@ -730,9 +730,9 @@ namespace paraCraft2
                     while (!ok2)
                     {
                         System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                        // This count must match the one used when previewing, because
-                        // waterlines_guid was sized by it in updateGeometry.
-                        int wlnum = (int)(hk_inputval / waterlineDistance_inputval);  // number of waterlines
+                        // The same count as when previewing, never more than the contours returned,
+                        // because waterlines_guid was sized by it in updateGeometry.
+                        int wlnum = Math.Min((int)(hk_inputval / waterlineDistance_inputval), pHull.getWaterlines(waterlineDistance_inputval).Length);  // number of waterlines
 
                         for (int i = 0; i < wlnum; i++)
                         {

@@ -134,6 +134,10 @@ namespace paraCraft2.Tests
             Check(form, "waterlines_option", true);
             Type(form, "waterlineDistance_input", "0.35");
             Assert.Equal(5, Previews(form, "wlDisplay").Count);
+            Type(form, "waterlineDistance_input", "0.5");
+            Type(form, "hullLengthInput", "12");
+            Assert.Equal(3, Previews(form, "wlDisplay").Count);
+            Assert.Contains("Hull length\t\t\t12 m", Box("hulldim_report"));
             Check(form, "buttocks_option", true);
             Type(form, "buttockDistance_input", "0.5");
             Assert.Equal(3, Previews(form, "buttockDisplay").Count);
