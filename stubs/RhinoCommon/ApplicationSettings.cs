@@ -10,7 +10,6 @@ namespace Rhino.ApplicationSettings
     {
         public CurvatureAnalysisSettings.CurvatureStyle Style { get; set; }
         public Interval GaussRange { get; set; }
-        public Interval MeanRange { get; set; }
     }
 
     public static class CurvatureAnalysisSettings
@@ -19,7 +18,7 @@ namespace Rhino.ApplicationSettings
 
         public static CurvatureAnalysisSettingsState GetDefaultState()
         {
-            return new CurvatureAnalysisSettingsState { Style = CurvatureStyle.Gaussian, GaussRange = new Interval(-1, 1), MeanRange = new Interval(-1, 1) };
+            return new CurvatureAnalysisSettingsState { Style = CurvatureStyle.Gaussian, GaussRange = new Interval(-1, 1) };
         }
 
         /// <summary>

@@ -41,14 +41,10 @@ namespace Rhino.Display
     public abstract class DisplayConduit
     {
         internal static readonly List<DisplayConduit> All = new List<DisplayConduit>();
-        bool enabled;
-
         public bool Enabled
         {
-            get { return enabled; }
             set
             {
-                enabled = value;
                 lock (All)
                 {
                     All.Remove(this);

@@ -39,11 +39,6 @@ namespace Rhino
         public LayerTable Layers { get; private set; }
 
         public static event EventHandler<LayerTableEventArgs> LayerTableEvent;
-
-        internal static void RaiseLayerTableEvent(LayerTableEventArgs e)
-        {
-            LayerTableEvent?.Invoke(active, e);
-        }
     }
 
     /// <summary>What Rhino does for a plug-in: load it, create its commands, run them by name.</summary>
@@ -120,7 +115,6 @@ namespace Rhino.DocObjects
 
     public class Layer
     {
-        public string Name { get; set; }
         public Color Color { get; set; } = Color.Black;
         public int LayerIndex { get; internal set; }
     }
@@ -140,13 +134,6 @@ namespace Rhino.DocObjects.Tables
 
     public class LayerTableEventArgs : EventArgs
     {
-        public LayerTableEventArgs(LayerTableEventType eventType, Layer oldState, Layer newState)
-        {
-            EventType = eventType;
-            OldState = oldState;
-            NewState = newState;
-        }
-
         public LayerTableEventType EventType { get; private set; }
         public Layer OldState { get; private set; }
         public Layer NewState { get; private set; }
@@ -154,35 +141,16 @@ namespace Rhino.DocObjects.Tables
 
     public class LayerTable
     {
-        readonly List<Layer> layers = new List<Layer> { new Layer { Name = "Default", LayerIndex = 0 } };
+        readonly List<Layer> layers = new List<Layer> { new Layer { LayerIndex = 0 } };
 
         public Layer this[int index] { get { return layers[index]; } }
-        public int Count { get { return layers.Count; } }
-        public int CurrentLayerIndex { get; private set; }
-
-        public int Add(string name, Color color)
-        {
-            layers.Add(new Layer { Name = name, Color = color, LayerIndex = layers.Count });
-            return layers.Count - 1;
-        }
-
-        /// <summary>Makes the layer current and tells the listeners of the layer table.</summary>
-        public bool SetCurrentLayerIndex(int index, bool quiet)
-        {
-            if (index < 0 || index >= layers.Count) return false;
-            Layer old = layers[CurrentLayerIndex];
-            CurrentLayerIndex = index;
-            RhinoDoc.RaiseLayerTableEvent(new LayerTableEventArgs(LayerTableEventType.Current, old, layers[index]));
-            return true;
-        }
     }
 
     public class ObjectTable : IEnumerable<RhinoObject>
     {
-        readonly RhinoDoc doc;
         readonly List<RhinoObject> objects = new List<RhinoObject>();
 
-        internal ObjectTable(RhinoDoc doc) { this.doc = doc; }
+        internal ObjectTable(RhinoDoc doc) { }
 
         public int Count { get { return objects.Count; } }
 
@@ -203,19 +171,14 @@ namespace Rhino.DocObjects.Tables
             return true;
         }
 
-        public RhinoObject Find(Guid objectId) { return objects.FirstOrDefault(x => x.Id == objectId); }
-
         public IEnumerator<RhinoObject> GetEnumerator() { return objects.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return objects.GetEnumerator(); }
     }
 
     public class ViewTable
     {
-        readonly RhinoDoc doc;
-
         internal ViewTable(RhinoDoc doc)
         {
-            this.doc = doc;
             ActiveView = new RhinoView(doc);
         }
 

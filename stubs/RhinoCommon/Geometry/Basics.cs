@@ -31,8 +31,6 @@ namespace Rhino.Geometry
         {
             return new Point3d(a.X + (b.X - a.X) * t, a.Y + (b.Y - a.Y) * t, a.Z + (b.Z - a.Z) * t);
         }
-
-        public override string ToString() { return X + "," + Y + "," + Z; }
     }
 
     public struct Vector3d
@@ -60,7 +58,6 @@ namespace Rhino.Geometry
         public static Vector3d operator -(Vector3d a, Vector3d b) { return new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
         public static Vector3d operator -(Vector3d a) { return new Vector3d(-a.X, -a.Y, -a.Z); }
         public static Vector3d operator *(Vector3d a, double s) { return new Vector3d(a.X * s, a.Y * s, a.Z * s); }
-        public static Vector3d operator *(double s, Vector3d a) { return a * s; }
         public static double operator *(Vector3d a, Vector3d b) { return a.X * b.X + a.Y * b.Y + a.Z * b.Z; }
 
         public static Vector3d CrossProduct(Vector3d a, Vector3d b)
@@ -83,8 +80,6 @@ namespace Rhino.Geometry
             this = Geometry.Transform.Rotation(angleRadians, rotationAxis, new Point3d(0, 0, 0)) * this;
             return true;
         }
-
-        public override string ToString() { return X + "," + Y + "," + Z; }
     }
 
     public struct Interval
@@ -94,7 +89,6 @@ namespace Rhino.Geometry
         public double T1 { get; set; }
         public double Min { get { return Math.Min(T0, T1); } }
         public double Max { get { return Math.Max(T0, T1); } }
-        public double Length { get { return T1 - T0; } }
     }
 
     public struct BoundingBox
@@ -116,8 +110,6 @@ namespace Rhino.Geometry
         public bool IsValid { get { return Min.X <= Max.X && Min.Y <= Max.Y && Min.Z <= Max.Z; } }
 
         public Vector3d Diagonal { get { return Max - Min; } }
-
-        public Point3d Center { get { return Point3d.Lerp(Min, Max, 0.5); } }
 
         /// <summary>Point at the normalised box coordinates, 0 at Min and 1 at Max.</summary>
         public Point3d PointAt(double tx, double ty, double tz)
@@ -225,7 +217,6 @@ namespace Rhino.Geometry
 
         public Point3d From { get; set; }
         public Point3d To { get; set; }
-        public double Length { get { return From.DistanceTo(To); } }
         public Vector3d Direction { get { return To - From; } }
 
         /// <summary>Lengthens the line by the given distances at its start and at its end.</summary>
@@ -385,8 +376,7 @@ namespace Rhino.Geometry
     public enum PipeCapMode { None, Flat, Round }
 }
 
-// src/ names these namespaces in using lines only; each holds one internal marker so it exists.
-namespace Rhino.Input { internal static class NamespaceMarker { } }
+// src/ names Rhino.Input and Rhino.Input.Custom in using lines only; one internal marker makes both exist.
 namespace Rhino.Input.Custom { internal static class NamespaceMarker { } }
 namespace Rhino.Collections { internal static class NamespaceMarker { } }
 namespace Rhino.UI { internal static class NamespaceMarker { } }

@@ -114,7 +114,6 @@ namespace Rhino.Geometry
         readonly List<BrepFace> faces;
         internal BrepFaceList(List<BrepFace> faces) { this.faces = faces; }
         public BrepFace this[int index] { get { return faces[index]; } }
-        public int Count { get { return faces.Count; } }
         public IEnumerator<BrepFace> GetEnumerator() { return faces.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return faces.GetEnumerator(); }
     }
@@ -124,7 +123,6 @@ namespace Rhino.Geometry
         readonly List<BrepEdge> edges;
         internal BrepEdgeList(List<BrepEdge> edges) { this.edges = edges; }
         public BrepEdge this[int index] { get { return edges[index]; } }
-        public int Count { get { return edges.Count; } }
         public IEnumerator<BrepEdge> GetEnumerator() { return edges.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return edges.GetEnumerator(); }
     }

@@ -46,7 +46,6 @@ namespace Rhino.Geometry
 
         public Point3d PointAtStart { get { return Points[0]; } }
         public Point3d PointAtEnd { get { return Points[Points.Count - 1]; } }
-        public Interval Domain { get { return new Interval(0, 1); } }
         public bool IsClosed { get { return Points.Count > 2 && PointAtStart.DistanceTo(PointAtEnd) < 1e-9; } }
 
         public double GetLength()
@@ -78,17 +77,6 @@ namespace Rhino.Geometry
         }
 
         public Point3d PointAtNormalizedLength(double length) { return PointAt(length); }
-
-        /// <summary>Unit direction of the curve at t.</summary>
-        public Vector3d TangentAt(double t)
-        {
-            double[] ts = Parameters();
-            int i = 1;
-            while (i < ts.Length - 1 && ts[i] < t) i++;
-            Vector3d d = Points[i] - Points[i - 1];
-            d.Unitize();
-            return d;
-        }
 
         public bool ClosestPoint(Point3d testPoint, out double t)
         {
