@@ -381,10 +381,10 @@ namespace paraCraft2
             }
             if (stations_option.Checked)
             {
-                // The station id array is recreated on every update. The next draw then finds no
-                // earlier ids, so it adds new station objects.
+                // The station ids are kept across updates, resized to the count, so the next draw
+                // replaces the stations drawn before.
                 Curve[] stations = pHull.getStations(numOfStations_inputval);
-                stations_guid = new Guid[numOfStations_inputval];
+                Array.Resize(ref stations_guid, numOfStations_inputval);
                 for (int i = 0; i < numOfStations_inputval; i++)
                 {
                     stDisplay.Add(stations[i], stationAttrib);
@@ -398,7 +398,7 @@ namespace paraCraft2
                 // and spacing 0.3 give 6), but never more than the contours returned: a plane that
                 // only touches the hull gives none. The same count is used when drawing.
                 int wlnum = Math.Min((int)(hk_inputval / waterlineDistance_inputval), waterlines.Length);  // number of waterlines
-                waterlines_guid = new Guid[wlnum];
+                Array.Resize(ref waterlines_guid, wlnum);
                 for (int i = 0; i < wlnum; i++)
                 {
                     wlDisplay.Add(waterlines[i], wlAttrib);
@@ -411,7 +411,7 @@ namespace paraCraft2
                 // Buttocks cover only half the beam, on one side of the centreline. For example,
                 // bmax 3 and spacing 0.4 give 3.75, truncated to 3.
                 int butnum = (int)(0.5 * bmax_inputval / buttockDistance_inputval);  // number of buttocks
-                buttocks_guid = new Guid[butnum];
+                Array.Resize(ref buttocks_guid, butnum);
                 for (int i = 0; i < butnum; i++)
                 {
                     buttockDisplay.Add(buttocks[i], butAttrib);
@@ -669,8 +669,7 @@ namespace paraCraft2
                     if (!ok)
                         gear_guids[1] = doc.Objects.Add(pHull.getShaftGear()[1]);
                     // In the half model only the first two gear items and the first two rudder
-                    // items are drawn. Objects drawn earlier at indices 2 and 3 stay in the
-                    // document.
+                    // items are drawn, and those drawn earlier at indices 2 and 3 are deleted.
                     if (!this.halfModel_option.Checked)
                     {
                         ok = doc.Objects.Replace(gear_guids[2], pHull.getShaftGear()[2]);
@@ -680,6 +679,11 @@ namespace paraCraft2
                         ok = doc.Objects.Replace(gear_guids[3], pHull.getShaftGear()[3]);
                         if (!ok)
                             gear_guids[3] = doc.Objects.Add(pHull.getShaftGear()[3]);
+                    }
+                    else
+                    {
+                        doc.Objects.Delete(gear_guids[2], true);
+                        doc.Objects.Delete(gear_guids[3], true);
                     }
                 }
 
@@ -701,6 +705,11 @@ namespace paraCraft2
                         ok = doc.Objects.Replace(rudder_guids[3], pHull.getRudders()[3]);
                         if (!ok)
                             rudder_guids[3] = doc.Objects.Add(pHull.getRudders()[3]);
+                    }
+                    else
+                    {
+                        doc.Objects.Delete(rudder_guids[2], true);
+                        doc.Objects.Delete(rudder_guids[3], true);
                     }
                 }
 

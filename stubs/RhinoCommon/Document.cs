@@ -171,6 +171,12 @@ namespace Rhino.DocObjects.Tables
             return true;
         }
 
+        /// <summary>Takes the object with the id out of the document; false for an unknown id.</summary>
+        public bool Delete(Guid objectId, bool quiet)
+        {
+            return objects.RemoveAll(x => x.Id == objectId) > 0;
+        }
+
         public IEnumerator<RhinoObject> GetEnumerator() { return objects.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return objects.GetEnumerator(); }
     }
