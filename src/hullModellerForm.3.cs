@@ -488,18 +488,17 @@ namespace paraCraft2
                     saveFile.Filter = "XML-File | *.xml";
                     saveFile.Title = "Save PARACRAFT parameters to file";
                     // The dialog result is not checked. If the dialog is cancelled, FileName is
-                    // empty, the StreamWriter constructor throws, and the empty catch returns with
-                    // nothing written.
+                    // empty, the StreamWriter constructor throws, and the catch returns with
+                    // nothing written and nothing said.
                     saveFile.ShowDialog();
 
-                    // An existing file at this path is overwritten.
-                    TextWriter fileWriter = new StreamWriter(saveFile.FileName);
-
-                    // Write the settings to the XML file.
-                    serializer.Serialize(fileWriter, parameters);
-
-                    // Close the file.
-                    fileWriter.Close();
+                    // An existing file at this path is overwritten. The file is closed even when
+                    // writing fails.
+                    using (TextWriter fileWriter = new StreamWriter(saveFile.FileName))
+                    {
+                        // Write the settings to the XML file.
+                        serializer.Serialize(fileWriter, parameters);
+                    }
 
                     // The title shows the file name only after serialization has finished without
                     // an exception.
@@ -507,7 +506,11 @@ namespace paraCraft2
                 }
 
 
-                catch { }
+                catch (Exception error)
+                {
+                    if (saveFile.FileName != "")
+                        MessageBox.Show("Unable to save the parameters!\n" + error.Message);
+                }
             }
         }
 
@@ -527,20 +530,20 @@ namespace paraCraft2
                     openFile.Filter = "XML-File | *.xml";
                     openFile.Title = "Load PARACRAFT parameters from file";
                     // As with saving, a cancelled dialog leaves FileName empty, and the
-                    // StreamReader constructor throws into the empty catch.
+                    // StreamReader constructor throws into the catch, which then says nothing.
                     openFile.ShowDialog();
 
-                    TextReader fileReader = new StreamReader(openFile.FileName);
-
-                    // Read the settings from the XML file.
-                    XmlReader xmlReader = XmlReader.Create(fileReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
-                    // With DTD processing prohibited and no resolver, the reader refuses DTDs and
-                    // does not fetch external resources named in the file. A file containing a DTD
-                    // throws, and the form is left unchanged.
-                    hullParameters pars = (hullParameters)serializer.Deserialize(xmlReader);
-
-                    // Close the file.
-                    fileReader.Close();
+                    hullParameters pars;
+                    // The file is closed when the block ends, even when reading fails.
+                    using (TextReader fileReader = new StreamReader(openFile.FileName))
+                    {
+                        // Read the settings from the XML file.
+                        XmlReader xmlReader = XmlReader.Create(fileReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
+                        // With DTD processing prohibited and no resolver, the reader refuses DTDs and
+                        // does not fetch external resources named in the file. A file containing a DTD
+                        // throws, and the form is left unchanged.
+                        pars = (hullParameters)serializer.Deserialize(xmlReader);
+                    }
 
                     //Update UI with loaded parameters
                     loadParametersToUI(pars);
@@ -551,7 +554,11 @@ namespace paraCraft2
                 }
 
 
-                catch { }
+                catch (Exception error)
+                {
+                    if (openFile.FileName != "")
+                        MessageBox.Show("Unable to load the parameters!\n" + error.Message);
+                }
             }
         }
 
