@@ -4,6 +4,7 @@ using Rhino.Geometry;
 using Rhino.Input;
 using System;
 using System.IO;
+using System.Linq;
 
 namespace paraCraft2
 {
@@ -553,26 +554,26 @@ namespace paraCraft2
                     stepExtrude3.Flip();
 
                     Brep untrimmedHull = hullModel;
-                    Brep trimBrep1 = hullModel.Trim(stepExtrude3, tolerance)[0];
+                    Brep trimBrep1 = hullModel.Trim(stepExtrude3, tolerance).FirstOrDefault();
                     // Trim can return the kept piece at either index, so the second is tried when
-                    // the first is null.
+                    // the first is missing. A failed trim or join gives null, not an exception.
                     if (trimBrep1 == null)
-                        trimBrep1 = hullModel.Trim(stepExtrude3, tolerance)[1];
-                    Brep trimBrep2 = stepExtrude3.Trim(trimBrep1, tolerance)[0];
+                        trimBrep1 = hullModel.Trim(stepExtrude3, tolerance).ElementAtOrDefault(1);
+                    Brep trimBrep2 = trimBrep1 == null ? null : stepExtrude3.Trim(trimBrep1, tolerance).FirstOrDefault();
 
-                    hullModel = Brep.JoinBreps(new Brep[] { trimBrep1, trimBrep2 }, tolerance)[0];
+                    hullModel = Brep.JoinBreps(new Brep[] { trimBrep1, trimBrep2 }, tolerance)?.FirstOrDefault();
 
                     // When the join fails, the cutter's orientation was wrong. Flipping it and
                     // trimming the untrimmed hull keeps the other side.
                     if (hullModel == null)
                     {
                         stepExtrude3.Flip();
-                        trimBrep1 = untrimmedHull.Trim(stepExtrude3, tolerance)[0];
+                        trimBrep1 = untrimmedHull.Trim(stepExtrude3, tolerance).FirstOrDefault();
                         if (trimBrep1 == null)
-                            trimBrep1 = untrimmedHull.Trim(stepExtrude3, tolerance)[1];
-                        trimBrep2 = stepExtrude3.Trim(trimBrep1, tolerance)[0];
+                            trimBrep1 = untrimmedHull.Trim(stepExtrude3, tolerance).ElementAtOrDefault(1);
+                        trimBrep2 = stepExtrude3.Trim(trimBrep1, tolerance).FirstOrDefault();
 
-                        hullModel = Brep.JoinBreps(new Brep[] { trimBrep1, trimBrep2 }, tolerance)[0];
+                        hullModel = Brep.JoinBreps(new Brep[] { trimBrep1, trimBrep2 }, tolerance)?.FirstOrDefault();
                     }
                 }
 
@@ -660,10 +661,9 @@ namespace paraCraft2
             Curve c1 = new Line(p2, p3).ToNurbsCurve();
             Curve c2 = new Line(p3, p0).ToNurbsCurve();
 
-            // The start point uses rudderRake as a curve parameter here, while c5 treats it as a
-            // normalized length. This only matches while the parameter runs 0 to 1, which it does
-            // for a Line's NurbsCurve.
-            Curve c3 = new Line(c1.PointAt(rudderRake), p1).ToNurbsCurve();
+            // c3 and c5 both start at rudderRake as a normalized length along c1, so the outline
+            // closes whatever the blade span (the curve's own parameter runs over its length).
+            Curve c3 = new Line(c1.PointAtNormalizedLength(rudderRake), p1).ToNurbsCurve();
             Curve c4 = Curve.CreateFilletCurves(c0, c0.PointAtEnd, c2, c2.PointAtEnd, rudderRadius, true, true, true, tolerance, tolerance)[0];
             Curve c5 = new Line(c1.PointAtNormalizedLength(rudderRake), p3).ToNurbsCurve();
 
