@@ -238,7 +238,7 @@ namespace paraCraft2
             double lambda = get_lambda(trim, rnC, Cl0);
 
             //Appendage length correction
-            double vBtb = 180.0D / Math.PI * Math.Atan(Math.PI * Math.Atan(Math.PI / 180.0D * trim) / 2 / Math.Tan(Math.PI / 180.0D * beta));  //Angulo de velocidad de impacto
+            double vBtb = 180.0D / Math.PI * Math.Atan(Math.PI * Math.Tan(Math.PI / 180.0D * trim) / 2 / Math.Tan(Math.PI / 180.0D * beta));  //Angulo de velocidad de impacto
             // This local epsilon is the spray angle and hides the shaft-angle field inside this
             // method.
             double epsilon = 2 * vBtb;  //Angulo de spray

@@ -54,9 +54,9 @@ namespace paraCraft2
                 // drops by 1.5, and only the top 0.5 stays over the solid.
                 slice.Transform(Transform.Translation(new Vector3d(0,0,height*(t-1))));
 
-                // The intersection can be empty or contain several pieces. Each valid piece adds
-                // its volume, and invalid ones are left out of the sum.
-                Brep[] sliceBreps = Brep.CreateBooleanIntersection(brp, slice, tol);
+                // The intersection can be empty, fail (null) or contain several pieces. Each valid
+                // piece adds its volume, and invalid ones are left out of the sum.
+                Brep[] sliceBreps = Brep.CreateBooleanIntersection(brp, slice, tol) ?? new Brep[0];
                 foreach (Brep b in sliceBreps)
                     if (b.IsValid)
                         volAbove = volAbove + b.GetVolume();
