@@ -61,6 +61,8 @@ namespace paraCraft2.Tests
             Type(form, "thrusterLongPos_input", "150");
             Assert.Equal("100", Box("thrusterLongPos_input"));
             Assert.Equal(100, Get<TrackBar>(form, "thrusterLongPos_bar").Value);
+            Type(form, "thrusterVerticalPos_input", "150");
+            Assert.Equal("100", Box("thrusterVerticalPos_input"));
 
             Slide(form, "stemAngleBar", 450);
             Assert.Equal("45", Box("stemAngle_input"));
@@ -261,6 +263,14 @@ namespace paraCraft2.Tests
             Assert.Equal(Math.Tan(3 * Math.PI / 180) * p.forefootx, keelToChine.PointAtStart.Z, 6);
             double rise = Math.Tan(p.beta * Math.PI / 180) * (0.5 * p.bc - p.chine_flat);
             Assert.Equal(rise, keelToChine.PointAtEnd.Z - keelToChine.PointAtStart.Z, 6);
+
+            // At the deadrise location the inner chine sits the rocker rise from there to the forefoot.
+            Curve innerChine = form.getCurrentGeometry().getInnerChineCurve();
+            var atBx = new Point3d(p.bxpos, 0.5 * p.bc - p.chine_flat,
+                Math.Tan(p.bx * Math.PI / 180) * (0.5 * p.bc - p.chine_flat) + Math.Tan(3 * Math.PI / 180) * (p.forefootx - p.bxpos));
+            double t;
+            innerChine.ClosestPoint(atBx, out t);
+            Assert.Equal(0, innerChine.PointAt(t).DistanceTo(atBx), 6);
         }
     }
 }
