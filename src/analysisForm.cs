@@ -179,7 +179,7 @@ namespace planing_hull_modeller
             motions_output.Text =
                 "Heave\t\t" + Math.Round(motions.heave() / ft, 3).ToString() + "\r\n" +
                 "Pitch\t\t" + Math.Round(motions.pitch(), 3).ToString() + "\r\n" +
-                "Vertical acc.\t" + Math.Round(motions.verticalAccelaration(), 3).ToString();
+                "Vertical acc.\t" + Math.Round(motions.verticalAcceleration(), 3).ToString();
         }
 
         private void analysisForm_FormClosed(object sender, FormClosedEventArgs e)

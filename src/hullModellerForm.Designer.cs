@@ -113,7 +113,7 @@ namespace paraCraft2
             this.stepAngle_bar = new TrackBar();
             this.bowThruster_option = new CheckBox();
             this.label27 = new Label();
-            this.tunnerDiameter_input = new TextBox();
+            this.tunnelDiameter_input = new TextBox();
             this.tunnel_label = new Label();
             this.label28 = new Label();
             this.thrusterLongPos_input = new TextBox();
@@ -344,7 +344,7 @@ namespace paraCraft2
             this.tabPage4.Controls.AddRange(new Control[] {
             this.bowThruster_option,
             this.label27,
-            this.tunnerDiameter_input,
+            this.tunnelDiameter_input,
             this.tunnel_label,
             this.label28,
             this.thrusterLongPos_input,
@@ -917,11 +917,11 @@ namespace paraCraft2
             this.label27.Location = new Point(6, 43);
             this.label27.Name = "label27";
             this.label27.Text = "Tunnel diameter";
-            this.tunnerDiameter_input.Enabled = false;
-            this.tunnerDiameter_input.Location = new Point(190, 40);
-            this.tunnerDiameter_input.Name = "tunnerDiameter_input";
-            this.tunnerDiameter_input.Text = "0.25";
-            this.tunnerDiameter_input.Leave += new EventHandler(this.inputBoxHandler);
+            this.tunnelDiameter_input.Enabled = false;
+            this.tunnelDiameter_input.Location = new Point(190, 40);
+            this.tunnelDiameter_input.Name = "tunnelDiameter_input";
+            this.tunnelDiameter_input.Text = "0.25";
+            this.tunnelDiameter_input.Leave += new EventHandler(this.inputBoxHandler);
             this.tunnel_label.Location = new Point(292, 43);
             this.tunnel_label.Name = "tunnel_label";
             this.tunnel_label.Text = "m";
@@ -1567,7 +1567,7 @@ namespace paraCraft2
         private TrackBar stepAngle_bar;
         private CheckBox bowThruster_option;
         private Label label27;
-        private TextBox tunnerDiameter_input;
+        private TextBox tunnelDiameter_input;
         private Label tunnel_label;
         private Label label28;
         private TextBox thrusterLongPos_input;

@@ -117,7 +117,7 @@ namespace paraCraft2
             parameters.sideHasStep = sideHasStep_inputval;
 
             parameters.hasBowThruster = hasBowThruster_inputval;
-            parameters.hasPropellers = hasProps_inptuval;
+            parameters.hasPropellers = hasProps_inputval;
             parameters.hasRudders = hasRudders_inputval;
 
             parameters.chinever2 = chinever2;
@@ -257,7 +257,7 @@ namespace paraCraft2
                     crvDisplay.Add(pHull.getKeelCurve(), curvAttrib);
                     crvDisplay.Add(pHull.getForefootCurves()[0], curvAttrib);
                     crvDisplay.Add(pHull.getInnerChineCurve(), curvAttrib);
-                    crvDisplay.Add(pHull.getOutterChineCurve(), curvAttrib);
+                    crvDisplay.Add(pHull.getOuterChineCurve(), curvAttrib);
                     crvDisplay.Add(pHull.getSheerCurve(), curvAttrib);
                     crvDisplay.Add(pHull.getTransomSection()[3], curvAttrib);
                     // Side chine curves are requested only when the side has a chine.
@@ -621,9 +621,9 @@ namespace paraCraft2
                     if (!ok)
                         innerChine_guid = doc.Objects.Add(pHull.getInnerChineCurve());
 
-                    ok = doc.Objects.Replace(outChine_guid, pHull.getOutterChineCurve());
+                    ok = doc.Objects.Replace(outChine_guid, pHull.getOuterChineCurve());
                     if (!ok)
-                        outChine_guid = doc.Objects.Add(pHull.getOutterChineCurve());
+                        outChine_guid = doc.Objects.Add(pHull.getOuterChineCurve());
 
                     ok = doc.Objects.Replace(transomSection_guid, pHull.getTransomSection()[3]);
                     if (!ok)

@@ -307,7 +307,7 @@ namespace paraCraft2
                 thrusterLongPos_bar.Enabled = true;
                 thrusterVerticalPos_bar.Enabled = true;
                 thrusterVerticalPos_input.Enabled = true;
-                tunnerDiameter_input.Enabled = true;
+                tunnelDiameter_input.Enabled = true;
             }
             else
             {
@@ -315,7 +315,7 @@ namespace paraCraft2
                 thrusterLongPos_bar.Enabled = false;
                 thrusterVerticalPos_bar.Enabled = false;
                 thrusterVerticalPos_input.Enabled = false;
-                tunnerDiameter_input.Enabled = false;
+                tunnelDiameter_input.Enabled = false;
             }
             updateGeometry();
         }
@@ -675,7 +675,7 @@ namespace paraCraft2
             //Thruster, Propeller, Rudder & Shaft
  
             //Thruster
-            tunnerDiameter_input.Text = parametersFromFile.tunnelDiameter.ToString();
+            tunnelDiameter_input.Text = parametersFromFile.tunnelDiameter.ToString();
             // The thruster's longitudinal position is shown as a percentage of LOA, and its
             // vertical position as a percentage of the stem height hk.
             thrusterLongPos_input.Text = Math.Round(100 * parametersFromFile.tunnelLongPos / parametersFromFile.loa, 2).ToString();

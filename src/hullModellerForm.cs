@@ -23,7 +23,7 @@ namespace paraCraft2
         private double rudderBladeChord_inputval, rudderBladeSpan_inputval, rudderBalance_inputval, rudderRake_inputval, rudderRadius_inputval;
         private double rudderDistFromTransom_inputval, rudderDistFromCL_inputval, rudderThickness_inputval, rudderShaftDiameter_inputval, rudderShaftLength_inputval;
         private bool stemIsStraight_inputval, sideIsCurved_inputval, sideHasChine_inputval, sideHasStep_inputval;
-        private bool hasBowThruster_inputval, hasProps_inptuval, hasRudders_inputval;
+        private bool hasBowThruster_inputval, hasProps_inputval, hasRudders_inputval;
         private bool chinever2 = false, forefoot2 = false;
 
         // Limits of the inputs, the same defaults as resetLimits_button_Click.
@@ -158,7 +158,7 @@ namespace paraCraft2
             bool parseOk29 = double.TryParse(buttockDistance_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out buttockDistance_inputval);
 
             //Maxipropeller tunnel
-            bool parseOk30 = double.TryParse(tunnerDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out tunnelDiameter_inputval);
+            bool parseOk30 = double.TryParse(tunnelDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out tunnelDiameter_inputval);
             bool parseOk31 = double.TryParse(thrusterLongPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out thrusterLongPos_inputval);
             bool parseOk32 = double.TryParse(thrusterVerticalPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out thrusterVertPos_inputval);
             bool parseOk33 = double.TryParse(shaftAngle_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out shaftAngle_inputval);
@@ -211,7 +211,7 @@ namespace paraCraft2
             sideHasChine_inputval = sideHasChine_option.Checked;
             sideHasStep_inputval = step_option.Checked;
             hasBowThruster_inputval = bowThruster_option.Checked;
-            hasProps_inptuval = propOption.Checked;
+            hasProps_inputval = propOption.Checked;
             hasRudders_inputval = rudders_option.Checked;
 
             //Make sure values are in the right range            

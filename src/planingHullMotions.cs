@@ -50,11 +50,11 @@ namespace paraCraft2
             return pitchValue;
         }
 
-        public double verticalAccelaration()
+        public double verticalAcceleration()
         {
             // Deadrise goes into a square root, so a negative value gives NaN.
-            double vertAccelarationValue = 8.7 * speedCoefficient * (waveHeight / maxBeam) / (Math.Sqrt(deadrise) * lcg / maxBeam - waveHeight / maxBeam);
-            return vertAccelarationValue;
+            double vertAccelerationValue = 8.7 * speedCoefficient * (waveHeight / maxBeam) / (Math.Sqrt(deadrise) * lcg / maxBeam - waveHeight / maxBeam);
+            return vertAccelerationValue;
 
         }
     }

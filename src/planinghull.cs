@@ -255,7 +255,7 @@ namespace paraCraft2
             return c[0];
         }
 
-        public Curve getOutterChineCurve()
+        public Curve getOuterChineCurve()
         {
             double amta = RhinoDoc.ActiveDoc.ModelAbsoluteTolerance;
             Point3d cfoa = new Point3d();
@@ -371,7 +371,7 @@ namespace paraCraft2
         public Brep getChineSurfaces()
         {
 
-            Brep chineSurface = Brep.CreateFromSweep(getInnerChineCurve(), getOutterChineCurve(), getTransomSection()[1], false, RhinoDoc.ActiveDoc.ModelAbsoluteTolerance)[0];
+            Brep chineSurface = Brep.CreateFromSweep(getInnerChineCurve(), getOuterChineCurve(), getTransomSection()[1], false, RhinoDoc.ActiveDoc.ModelAbsoluteTolerance)[0];
 
             // Flipped so its normals face the same way as the bottom and side faces before
             // joining.
@@ -410,9 +410,9 @@ namespace paraCraft2
 
                 Curve[] tempCs = getForefootCurves()[2].Split(temp_t);
 
-                Brep ChineEdgeTop = Brep.CreateFromSweep(getSheerCurve(), getOutterChineCurve(), new Curve[] { chineTransom, tempCs[1] }, false, tolerance)[0];
+                Brep ChineEdgeTop = Brep.CreateFromSweep(getSheerCurve(), getOuterChineCurve(), new Curve[] { chineTransom, tempCs[1] }, false, tolerance)[0];
 
-                Brep ChineEdgeMid = Brep.CreateFromSweep(getSheerCurve(), getOutterChineCurve(), new Curve[] { chineSide, tempCs[0] }, false, tolerance)[0];
+                Brep ChineEdgeMid = Brep.CreateFromSweep(getSheerCurve(), getOuterChineCurve(), new Curve[] { chineSide, tempCs[0] }, false, tolerance)[0];
 
                 // The edge indices are chosen from the sweeps' fixed edge order. Changing the
                 // rails or shape order changes which edge these return.
@@ -436,7 +436,7 @@ namespace paraCraft2
                 if (!sideHasChine)
                 {
                     int o0 = 0;
-                    c = ((Surface)NurbsSurface.CreateNetworkSurface(new Curve[] { getOutterChineCurve(), getSheerCurve(), getTransomSection()[2], getForefootCurves()[2] }, 1, tolerance, tolerance, tolerance, out o0)).ToBrep();
+                    c = ((Surface)NurbsSurface.CreateNetworkSurface(new Curve[] { getOuterChineCurve(), getSheerCurve(), getTransomSection()[2], getForefootCurves()[2] }, 1, tolerance, tolerance, tolerance, out o0)).ToBrep();
 
                 }
                 else
@@ -463,9 +463,9 @@ namespace paraCraft2
 
                     Curve[] tempCs = getForefootCurves()[2].Split(temp_t);
 
-                    Brep ChineEdgeTop = Brep.CreateFromSweep(getSheerCurve(), getOutterChineCurve(), new Curve[] { chineTransom, tempCs[1] }, false, tolerance)[0];
+                    Brep ChineEdgeTop = Brep.CreateFromSweep(getSheerCurve(), getOuterChineCurve(), new Curve[] { chineTransom, tempCs[1] }, false, tolerance)[0];
 
-                    Brep ChineEdgeMid = Brep.CreateFromSweep(getSheerCurve(), getOutterChineCurve(), new Curve[] { chineSide, tempCs[0] }, false, tolerance)[0];
+                    Brep ChineEdgeMid = Brep.CreateFromSweep(getSheerCurve(), getOuterChineCurve(), new Curve[] { chineSide, tempCs[0] }, false, tolerance)[0];
 
                     // Closes the ledge between the two sweeps with a patch bounded by their facing
                     // edges and the transom notch line.
@@ -674,14 +674,14 @@ namespace paraCraft2
             // rudderBalance sets the stock position along the top edge measured from its far end,
             // e.g. 0.2 puts it 80% along c3.
             Point3d centerOfHole = c3.PointAtNormalizedLength(1 - rudderBalance);
-            Vector3d moveRuddderBlade = Point3d.Subtract(rudderReferencePoint, centerOfHole);
+            Vector3d moveRudderBlade = Point3d.Subtract(rudderReferencePoint, centerOfHole);
 
             double halfThickness = rudderThickness * 0.5;
 
             Brep rudderBlade = Brep.CreateFromOffsetFace(startRudderBlade.Faces[0], halfThickness, tolerance, true, true);
-            rudderBlade.Translate(moveRuddderBlade);
+            rudderBlade.Translate(moveRudderBlade);
 
-            centerOfHole.Transform(Transform.Translation(moveRuddderBlade));
+            centerOfHole.Transform(Transform.Translation(moveRudderBlade));
             Point3d p4 = new Point3d(centerOfHole.X, centerOfHole.Y, centerOfHole.Z + rudderShaftLength);
             Curve c6 = new Line(centerOfHole, p4).ToNurbsCurve();
             Brep shaft = Brep.CreatePipe(c6, rudderShaftDiameter * 0.5, false, PipeCapMode.None, true, tolerance, tolerance)[0];
