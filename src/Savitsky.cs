@@ -353,20 +353,20 @@ namespace paraCraft2
         //Get lambda
         private double get_lambda(double trim, double cv, double cl0)
         {
-            double ramb_before = 0;
-            double ramb_now = 0.1;
-            double ramb_result = 0;
+            double lambda_before = 0;
+            double lambda_now = 0.1;
+            double lambda_result = 0;
 
-            while (Math.Abs(ramb_now - ramb_before) > 0.00001)
+            while (Math.Abs(lambda_now - lambda_before) > 0.00001)
             {
-                ramb_before = ramb_now;
-                double function = Math.Pow(trim, 1.1) * (0.0120 * Math.Pow(ramb_before, 0.5) + 0.0055 * Math.Pow(ramb_before, 2.5) / Math.Pow(cv, 2)) - cl0;
-                double derivateFunction = Math.Pow(trim, 1.1) * (0.01375 * Math.Pow(ramb_before, 1.5) / Math.Pow(cv, 2) + 0.006 / Math.Sqrt(ramb_before));
-                ramb_now = ramb_before - function / derivateFunction;
-                ramb_result = ramb_now;
+                lambda_before = lambda_now;
+                double function = Math.Pow(trim, 1.1) * (0.0120 * Math.Pow(lambda_before, 0.5) + 0.0055 * Math.Pow(lambda_before, 2.5) / Math.Pow(cv, 2)) - cl0;
+                double derivateFunction = Math.Pow(trim, 1.1) * (0.01375 * Math.Pow(lambda_before, 1.5) / Math.Pow(cv, 2) + 0.006 / Math.Sqrt(lambda_before));
+                lambda_now = lambda_before - function / derivateFunction;
+                lambda_result = lambda_now;
             }
 
-            return ramb_result;
+            return lambda_result;
         }
 
         //Get MFactor by blount and fox
@@ -533,19 +533,18 @@ namespace paraCraft2
                 double Cf = 0.455 / (Math.Pow(Math.Log(trim_tab_reynolds, 10), 2.58));
                 double res0 = tabs.num * (0.5 * density * Cf * Math.Pow(velocity, 2) * (trim_tab_span * trim_tab_chord));
                 double A = trim_tab_span / bc;
-                // Despite its name, liftCoeff is the tab lift force in lb, already multiplied by
-                // the tab count.
-                double liftCoeff = tabs.num * (0.046 * trim_tab_chord * trim_tab_deflection * A * bc * 0.5 * density * Math.Pow(velocity, 2) * Math.Cos(Math.PI / 180.0D * beta));
+                // The tab lift force in lb, already multiplied by the tab count.
+                double tabLift = tabs.num * (0.046 * trim_tab_chord * trim_tab_deflection * A * bc * 0.5 * density * Math.Pow(velocity, 2) * Math.Cos(Math.PI / 180.0D * beta));
                 // Trim-induced tab drag scales with lift times the sum of hull trim and tab
                 // deflection, in degrees.
-                double trimTabTrimRes = 0.0052 * liftCoeff * (trim + trim_tab_deflection);
+                double trimTabTrimRes = 0.0052 * tabLift * (trim + trim_tab_deflection);
                 // Lift moment arm: 0.6*bc plus the chord times (1 - span/beam).
-                double trimTabLiftPoint = liftCoeff * (0.6 * bc + trim_tab_chord * (1 - A));
-                double weightTrimtabs = 0.139 * (liftCoeff / tabs.num) * trim_tab_chord;
+                double trimTabLiftPoint = tabLift * (0.6 * bc + trim_tab_chord * (1 - A));
+                double weightTrimtabs = 0.139 * (tabLift / tabs.num) * trim_tab_chord;
 
                 double totalDrag = res0 + trimTabTrimRes;
 
-                double[] results = { totalDrag, res0, trimTabTrimRes, liftCoeff, trimTabLiftPoint, weightTrimtabs };
+                double[] results = { totalDrag, res0, trimTabTrimRes, tabLift, trimTabLiftPoint, weightTrimtabs };
                 return results;
             }
             else

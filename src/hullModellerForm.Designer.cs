@@ -178,17 +178,17 @@ namespace paraCraft2
             this.label47 = new Label();
             this.transparency_bar = new TrackBar();
             this.stations_option = new CheckBox();
-            this.label55 = new Label();
+            this.numOfStations_label = new Label();
             this.numOfStations_input = new TextBox();
             this.stationsColor_button = new Button();
             this.stationsAccrossModel_option = new RadioButton();
             this.stationsAccrossWL_option = new RadioButton();
             this.waterlines_option = new CheckBox();
-            this.label54 = new Label();
+            this.waterlineSpacing_label = new Label();
             this.waterlineDistance_input = new TextBox();
             this.waterlineColor_button = new Button();
             this.buttocks_option = new CheckBox();
-            this.label57 = new Label();
+            this.buttockSpacing_label = new Label();
             this.buttockDistance_input = new TextBox();
             this.buttockColor_button = new Button();
             this.gaussMap_option = new CheckBox();
@@ -421,17 +421,17 @@ namespace paraCraft2
             this.label47,
             this.transparency_bar,
             this.stations_option,
-            this.label55,
+            this.numOfStations_label,
             this.numOfStations_input,
             this.stationsColor_button,
             this.stationsAccrossModel_option,
             this.stationsAccrossWL_option,
             this.waterlines_option,
-            this.label54,
+            this.waterlineSpacing_label,
             this.waterlineDistance_input,
             this.waterlineColor_button,
             this.buttocks_option,
-            this.label57,
+            this.buttockSpacing_label,
             this.buttockDistance_input,
             this.buttockColor_button,
             this.gaussMap_option,
@@ -1212,11 +1212,11 @@ namespace paraCraft2
             this.stations_option.Name = "stations_option";
             this.stations_option.Text = "Stations";
             this.stations_option.CheckedChanged += new EventHandler(this.stations_option_CheckedChanged);
-            this.label55.AutoSize = true;
-            this.label55.Enabled = false;
-            this.label55.Location = new Point(150, 87);
-            this.label55.Name = "label55";
-            this.label55.Text = "Number of stations";
+            this.numOfStations_label.AutoSize = true;
+            this.numOfStations_label.Enabled = false;
+            this.numOfStations_label.Location = new Point(150, 87);
+            this.numOfStations_label.Name = "numOfStations_label";
+            this.numOfStations_label.Text = "Number of stations";
             this.numOfStations_input.Enabled = false;
             this.numOfStations_input.Location = new Point(270, 84);
             this.numOfStations_input.Name = "numOfStations_input";
@@ -1247,11 +1247,11 @@ namespace paraCraft2
             this.waterlines_option.Name = "waterlines_option";
             this.waterlines_option.Text = "Waterlines";
             this.waterlines_option.CheckedChanged += new EventHandler(this.waterlines_option_CheckedChanged);
-            this.label54.AutoSize = true;
-            this.label54.Enabled = false;
-            this.label54.Location = new Point(150, 153);
-            this.label54.Name = "label54";
-            this.label54.Text = "Spacing";
+            this.waterlineSpacing_label.AutoSize = true;
+            this.waterlineSpacing_label.Enabled = false;
+            this.waterlineSpacing_label.Location = new Point(150, 153);
+            this.waterlineSpacing_label.Name = "waterlineSpacing_label";
+            this.waterlineSpacing_label.Text = "Spacing";
             this.waterlineDistance_input.Enabled = false;
             this.waterlineDistance_input.Location = new Point(270, 150);
             this.waterlineDistance_input.Name = "waterlineDistance_input";
@@ -1271,11 +1271,11 @@ namespace paraCraft2
             this.buttocks_option.Name = "buttocks_option";
             this.buttocks_option.Text = "Buttocks";
             this.buttocks_option.CheckedChanged += new EventHandler(this.buttocks_option_CheckedChanged);
-            this.label57.AutoSize = true;
-            this.label57.Enabled = false;
-            this.label57.Location = new Point(150, 189);
-            this.label57.Name = "label57";
-            this.label57.Text = "Spacing";
+            this.buttockSpacing_label.AutoSize = true;
+            this.buttockSpacing_label.Enabled = false;
+            this.buttockSpacing_label.Location = new Point(150, 189);
+            this.buttockSpacing_label.Name = "buttockSpacing_label";
+            this.buttockSpacing_label.Text = "Spacing";
             this.buttockDistance_input.Enabled = false;
             this.buttockDistance_input.Location = new Point(270, 186);
             this.buttockDistance_input.Name = "buttockDistance_input";
@@ -1410,7 +1410,7 @@ namespace paraCraft2
             this.hydrostatics_button.Size = new Size(250, 36);
             this.hydrostatics_button.Text = "Hydrostatics";
             this.hydrostatics_button.TextImageRelation = TextImageRelation.ImageBeforeText;
-            this.hydrostatics_button.Click += new EventHandler(this.hydrostatics_button_Click_1);
+            this.hydrostatics_button.Click += new EventHandler(this.hydrostatics_button_Click);
             this.save_button.Image = global::paraCraft2.Properties.Resources.floppy_disk;
             this.save_button.Location = new Point(498, 394);
             this.save_button.Name = "save_button";
@@ -1632,17 +1632,17 @@ namespace paraCraft2
         private Label label47;
         private TrackBar transparency_bar;
         private CheckBox stations_option;
-        private Label label55;
+        private Label numOfStations_label;
         private TextBox numOfStations_input;
         private Button stationsColor_button;
         private RadioButton stationsAccrossModel_option;
         private RadioButton stationsAccrossWL_option;
         private CheckBox waterlines_option;
-        private Label label54;
+        private Label waterlineSpacing_label;
         private TextBox waterlineDistance_input;
         private Button waterlineColor_button;
         private CheckBox buttocks_option;
-        private Label label57;
+        private Label buttockSpacing_label;
         private TextBox buttockDistance_input;
         private Button buttockColor_button;
         private CheckBox gaussMap_option;

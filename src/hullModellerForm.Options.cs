@@ -212,13 +212,13 @@ namespace paraCraft2
             {
                 stationsColor_button.Enabled = true;
                 numOfStations_input.Enabled = true;
-                label55.Enabled = true;
+                numOfStations_label.Enabled = true;
             }
             else
             {
                 stationsColor_button.Enabled = false;
                 numOfStations_input.Enabled = false;
-                label55.Enabled = false;
+                numOfStations_label.Enabled = false;
             }
             updateGeometry();
         }
@@ -230,13 +230,13 @@ namespace paraCraft2
             {
                 waterlineColor_button.Enabled = true;
                 waterlineDistance_input.Enabled = true;
-                label54.Enabled = true;
+                waterlineSpacing_label.Enabled = true;
             }
             else
             {
                 waterlineColor_button.Enabled = false;
                 waterlineDistance_input.Enabled = false;
-                label54.Enabled = false;
+                waterlineSpacing_label.Enabled = false;
             }
             updateGeometry();
         }
@@ -258,13 +258,13 @@ namespace paraCraft2
             {
                 buttockColor_button.Enabled = true;
                 buttockDistance_input.Enabled = true;
-                label57.Enabled = true;
+                buttockSpacing_label.Enabled = true;
             }
             else
             {
                 buttockColor_button.Enabled = false;
                 buttockDistance_input.Enabled = false;
-                label57.Enabled = false;
+                buttockSpacing_label.Enabled = false;
             }
             updateGeometry();
         }
@@ -320,7 +320,7 @@ namespace paraCraft2
             updateGeometry();
         }
 
-        private void hydrostatics_button_Click_1(object sender, EventArgs e)
+        private void hydrostatics_button_Click(object sender, EventArgs e)
         {
             // Only one analysis window is opened at a time. isAnalysisOn is read here but is not
             // set in this method.

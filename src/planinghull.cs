@@ -96,18 +96,18 @@ namespace paraCraft2
             // bmax_pos=4 its Z is 0.08*4+1.2 = 1.52 and its Y is half of bmax.
             bmax_point = new Point3d(bmax_pos, bmax * 0.5, s * bmax_pos + ht);
 
-            double bx_ticos_inner = Math.Tan(beta * Math.PI / 180) * (0.5 * bc - chine_flat);
+            double deadriseRise = Math.Tan(beta * Math.PI / 180) * (0.5 * bc - chine_flat);
             // The rocker rise at X=0 is tan(ar) times forefootx, the height of the keel point k0.
-            double ar_ticos = Math.Tan(ar * Math.PI / 180) * forefootx;
-            double c0_ordZ_i = bx_ticos_inner + ar_ticos;
+            double rockerRise = Math.Tan(ar * Math.PI / 180) * forefootx;
+            double c0_ordZ_i = deadriseRise + rockerRise;
             // Inner chine points lie chine_flat inboard of the chine half-beam 0.5*bc. A
             // chine_flat larger than 0.5*bc pushes them across the centreline.
             c0_i = new Point3d(0, 0.5 * bc - chine_flat, c0_ordZ_i);
 
             // At X=bxpos the rocker rise is tan(ar) times the distance to the forefoot point.
-            ar_ticos = Math.Tan(ar * System.Math.PI / 180) * (forefootx - bxpos);
-            bx_ticos_inner = Math.Tan(bx * Math.PI / 180) * (0.5 * bc - chine_flat);
-            double c1_ordZ_i = bx_ticos_inner + ar_ticos;
+            rockerRise = Math.Tan(ar * System.Math.PI / 180) * (forefootx - bxpos);
+            deadriseRise = Math.Tan(bx * Math.PI / 180) * (0.5 * bc - chine_flat);
+            double c1_ordZ_i = deadriseRise + rockerRise;
             c1_i = new Point3d(bxpos, 0.5 * bc - chine_flat, c1_ordZ_i);
 
             c2_i = new Point3d(lc, 0, hc);
@@ -152,10 +152,10 @@ namespace paraCraft2
                 Curve bc = NurbsCurve.Create(false, 1, new Point3d[] { k2, k3 });
                 Vector3d c = Vector3d.Subtract(new Vector3d(k1), new Vector3d(k0));
                 Vector3d d = Vector3d.Subtract(new Vector3d(k3), new Vector3d(k2));
-                // This extra point 10% aft of... ahead of k1 along X bends the lower stem before
+                // This extra point 10% ahead of k1 along X bends the lower stem before
                 // it meets the straight upper part. It only works while k1.X stays below k2.X.
-                Point3d eCA = new Point3d(k1.X * 1.1, 0, 0);
-                Curve e = Curve.CreateInterpolatedCurve(new Point3d[] { k1, eCA, k2 }, 3, CurveKnotStyle.Chord, c, d);
+                Point3d stemBendPoint = new Point3d(k1.X * 1.1, 0, 0);
+                Curve e = Curve.CreateInterpolatedCurve(new Point3d[] { k1, stemBendPoint, k2 }, 3, CurveKnotStyle.Chord, c, d);
 
                 //joining preovious e and bc
                 fc = Curve.JoinCurves(new Curve[] { e, bc }, RhinoDoc.ActiveDoc.ModelAbsoluteTolerance)[0];
@@ -186,13 +186,13 @@ namespace paraCraft2
         {
             Point3d p = new Point3d();
 
-            double sCA = (hk - ht) / loa;
+            double sheerSlope = (hk - ht) / loa;
 
             // bowFullness places the forward control point between max beam (0) and the bow (1),
             // e.g. bmax_pos=4, loa=10, 0.5 gives X=7.
             p.X = (loa - bmax_pos) * bowFullness + bmax_pos;
             p.Y = bmax * 0.5;
-            p.Z = sCA * p.X + ht;
+            p.Z = sheerSlope * p.X + ht;
 
             Point3d p2 = new Point3d();
 
@@ -200,7 +200,7 @@ namespace paraCraft2
             // fullness can push it to a negative X, aft of the transom.
             p2.X = bmax_pos - (p.X - bmax_pos);
             p2.Y = bmax * 0.5;
-            p2.Z = sCA * p2.X + ht;
+            p2.Z = sheerSlope * p2.X + ht;
 
             NurbsCurve ce = NurbsCurve.Create(false, 2, new Point3d[] { bmax_point, p, s1 });
             NurbsCurve de = NurbsCurve.Create(false, 2, new Point3d[] { s0, p2, bmax_point });
@@ -257,7 +257,7 @@ namespace paraCraft2
 
         public Curve getOuterChineCurve()
         {
-            double amta = RhinoDoc.ActiveDoc.ModelAbsoluteTolerance;
+            double tolerance = RhinoDoc.ActiveDoc.ModelAbsoluteTolerance;
             Point3d cfoa = new Point3d();
             Point3d g1aa = new Point3d();
 
@@ -274,7 +274,7 @@ namespace paraCraft2
 
             NurbsCurve c1 = NurbsCurve.Create(false, 2, new Point3d[] { c1_o, cfoa, c2_o });
 
-            Curve[] g = Curve.JoinCurves(new Curve[] { c0, c1 }, amta);
+            Curve[] g = Curve.JoinCurves(new Curve[] { c0, c1 }, tolerance);
 
             //lowering chine fullness point for 0.7 * lc if is Chinever2
             if (chinever2 == true)
@@ -402,7 +402,6 @@ namespace paraCraft2
                 Curve chineSide = NurbsCurve.Create(false, 1, new Point3d[] { c0_o, new Point3d(frontChine.X, frontChine.Y - sideChineWidth, frontChine.Z) });
 
                 double temp_t = 0;
-                double sCA = (hk - ht) / loa;
 
                 // The bow-side split point is raised or lowered by the same distance as the side
                 // chine sits below the transom sheer, so the ledge runs parallel to the sheer.
@@ -457,7 +456,6 @@ namespace paraCraft2
                     Curve chineSide = NurbsCurve.Create(false, 1, new Point3d[] { c0_o, new Point3d(frontChine.X, frontChine.Y - sideChineWidth, frontChine.Z) });
 
                     double temp_t = 0;
-                    double sCA = (hk - ht) / loa;
 
                     getForefootCurves()[2].ClosestPoint(new Point3d(loa, 0, hk - (ht - frontChine.Z)), out temp_t);
 
@@ -488,7 +486,7 @@ namespace paraCraft2
         public Brep getTransomSurface()
         {
 
-            Curve straigh_transom = getTransomSection()[3];
+            Curve transomOutline = getTransomSection()[3];
 
             // These close the transom loop from the sheer corner down the centreline to the keel,
             // so the loop is planar in X=0.
@@ -496,9 +494,9 @@ namespace paraCraft2
             Curve b0 = NurbsCurve.Create(false, 1, new Point3d[] { new Point3d(0, 0, ht), k0 });
 
             //joining transom section with transom stern
-            straigh_transom = Curve.JoinCurves(new Curve[] { straigh_transom, a0, b0 }, RhinoDoc.ActiveDoc.ModelAbsoluteTolerance)[0];
+            transomOutline = Curve.JoinCurves(new Curve[] { transomOutline, a0, b0 }, RhinoDoc.ActiveDoc.ModelAbsoluteTolerance)[0];
 
-            return Brep.CreatePlanarBreps(straigh_transom, RhinoDoc.ActiveDoc.ModelAbsoluteTolerance)[0];
+            return Brep.CreatePlanarBreps(transomOutline, RhinoDoc.ActiveDoc.ModelAbsoluteTolerance)[0];
 
 
         }
@@ -530,8 +528,8 @@ namespace paraCraft2
                 {
                     Curve firstSection = NurbsCurve.Create(false, 1, new Point3d[] { k0, new Point3d(0, 0, stepDepth) });
 
-                    double sCA = (hk - ht) / loa;
-                    double y = sCA * stepPos + firstSection.PointAtEnd.Z;
+                    double sheerSlope = (hk - ht) / loa;
+                    double y = sheerSlope * stepPos + firstSection.PointAtEnd.Z;
 
                     Curve secondSection = NurbsCurve.Create(false, 1, new Point3d[] { firstSection.PointAtEnd, new Point3d(stepPos, 0, y) });
 
