@@ -39,10 +39,10 @@ namespace paraCraft2
         {
             // Only a change of current layer is handled, and only when both old and new layer
             // states are present.
-            if (e.EventType == Rhino.DocObjects.Tables.LayerTableEventType.Current && ((Layer)e.OldState != null) && ((Layer)e.NewState != null))
+            if (e.EventType == Rhino.DocObjects.Tables.LayerTableEventType.Current && e.OldState != null && e.NewState != null)
             {
-                int old_index = ((Layer)e.OldState).LayerIndex;
-                int new_index = ((Layer)e.NewState).LayerIndex;
+                int old_index = e.OldState.LayerIndex;
+                int new_index = e.NewState.LayerIndex;
                 // Previews that followed the old current layer are moved to the new one, so
                 // layer-coloured previews take the new layer's colour.
                 foreach (PreviewAttributes attr in _dict.Values.Where(attr => attr.LayerIndex == old_index))
@@ -113,8 +113,7 @@ namespace paraCraft2
         public bool Remove(GeometryBase geo)
         {
             if (geo == null) throw new ArgumentNullException("geo");
-            var res = _dict.Remove(geo);
-            return res;
+            return _dict.Remove(geo);
         }
 
         /// <summary>
@@ -125,8 +124,7 @@ namespace paraCraft2
             if (geos == null) throw new ArgumentNullException("geos");
             // All stops at the first null or absent item, so later items stay in the preview and
             // the result is false.
-            var res = geos.All(g => g != null && _dict.Remove(g));
-            return res;
+            return geos.All(g => g != null && _dict.Remove(g));
         }
 
         /// <summary>

@@ -534,37 +534,37 @@ namespace paraCraft2
         {
             try
             {
-                forefoot_input.Text = ((double)forefootBar.Value * 0.1).ToString();
-                rocker_input.Text = ((double)rockerAngleBar.Value * 0.1).ToString();
-                stemAngle_input.Text = ((double)stemAngleBar.Value * 0.1).ToString();
+                forefoot_input.Text = (forefootBar.Value * 0.1).ToString();
+                rocker_input.Text = (rockerAngleBar.Value * 0.1).ToString();
+                stemAngle_input.Text = (stemAngleBar.Value * 0.1).ToString();
 
-                beamAtTransom_input.Text = ((double)transomBeamBar.Value * 0.1).ToString();
-                maxbeamPos_input.Text = ((double)maxBeamPosBar.Value * 0.1).ToString();
+                beamAtTransom_input.Text = (transomBeamBar.Value * 0.1).ToString();
+                maxbeamPos_input.Text = (maxBeamPosBar.Value * 0.1).ToString();
 
-                sheerHeightAtTransom_input.Text = ((double)transomHeightBar.Value * 0.1).ToString();
-                bowFullness_input.Text = ((double)bowFullnessBar.Value * 0.1).ToString();
+                sheerHeightAtTransom_input.Text = (transomHeightBar.Value * 0.1).ToString();
+                bowFullness_input.Text = (bowFullnessBar.Value * 0.1).ToString();
 
-                lc_input.Text = ((double)chineLengthBar.Value * 0.1).ToString();
-                chineHeight_input.Text = ((double)chineHeightBar.Value * 0.1).ToString();
-                chineBeam_input.Text = ((double)chineBeamBar.Value * 0.1).ToString();
-                chineFlat_input.Text = ((double)chineFlatBar.Value * 0.01).ToString();
-                chineAngle_input.Text = ((double)chineAngleBar.Value * 0.1).ToString();
-                chineFullness_input.Text = ((double)chineFullnessBar.Value * 0.1).ToString();
+                lc_input.Text = (chineLengthBar.Value * 0.1).ToString();
+                chineHeight_input.Text = (chineHeightBar.Value * 0.1).ToString();
+                chineBeam_input.Text = (chineBeamBar.Value * 0.1).ToString();
+                chineFlat_input.Text = (chineFlatBar.Value * 0.01).ToString();
+                chineAngle_input.Text = (chineAngleBar.Value * 0.1).ToString();
+                chineFullness_input.Text = (chineFullnessBar.Value * 0.1).ToString();
 
-                bxLocation_input.Text = ((double)bxLocationBar.Value * 0.1).ToString();
-                bx_input.Text = ((double)bxBar.Value * 0.1).ToString();
-                beta_input.Text = ((double)betaBar.Value * 0.1).ToString();
+                bxLocation_input.Text = (bxLocationBar.Value * 0.1).ToString();
+                bx_input.Text = (bxBar.Value * 0.1).ToString();
+                beta_input.Text = (betaBar.Value * 0.1).ToString();
 
-                sideCurvatureYFactor_input.Text = ((double)sideCurvatureYBar.Value * 0.1).ToString();
-                sideCurvatureZFactor_input.Text = ((double)sideCurvatureZBar.Value * 0.1).ToString();
+                sideCurvatureYFactor_input.Text = (sideCurvatureYBar.Value * 0.1).ToString();
+                sideCurvatureZFactor_input.Text = (sideCurvatureZBar.Value * 0.1).ToString();
 
-                stepPos_input.Text = ((double)stepPosition_bar.Value).ToString();
-                stepDepth_input.Text = ((double)stepDepth_bar.Value).ToString();
+                stepPos_input.Text = stepPosition_bar.Value.ToString();
+                stepDepth_input.Text = stepDepth_bar.Value.ToString();
                 stepAngle_input.Text = stepAngle_bar.Value.ToString();
-                sideChineDepth_input.Text = ((double)sideChineDepthBar.Value).ToString();
+                sideChineDepth_input.Text = sideChineDepthBar.Value.ToString();
 
-                thrusterLongPos_input.Text = ((double)thrusterLongPos_bar.Value).ToString();
-                thrusterVerticalPos_input.Text = ((double)thrusterVerticalPos_bar.Value).ToString();
+                thrusterLongPos_input.Text = thrusterLongPos_bar.Value.ToString();
+                thrusterVerticalPos_input.Text = thrusterVerticalPos_bar.Value.ToString();
             }
             catch { }
 
@@ -586,7 +586,7 @@ namespace paraCraft2
         void transparency_bar_Scroll(object sender, EventArgs e)
         {
             // The slider is read in thousandths. For example, 500 gives a transparency of 0.5.
-            srfTransparency = (double)transparency_bar.Value * 0.001;
+            srfTransparency = transparency_bar.Value * 0.001;
             updateGeometry();
         }
 

@@ -645,8 +645,8 @@ namespace paraCraft2
             bowFullness_input.Text = (100 * parametersFromFile.bowFullness).ToString();
 
             //Chines
-            lc_input.Text = Math.Round(100 * parametersFromFile.lc / parametersFromFile.loa,2).ToString(); ;
-            chineHeight_input.Text = Math.Round(100 * parametersFromFile.hc/parametersFromFile.hk,2).ToString(); ;
+            lc_input.Text = Math.Round(100 * parametersFromFile.lc / parametersFromFile.loa,2).ToString();
+            chineHeight_input.Text = Math.Round(100 * parametersFromFile.hc/parametersFromFile.hk,2).ToString();
             // The chine beam is shown relative to the transom beam bt, not to bmax.
             chineBeam_input.Text = Math.Round(100 * parametersFromFile.bc/parametersFromFile.bt,2).ToString();
             // The chine flat is shown as a percentage of the chine beam bc. With bc 2 and

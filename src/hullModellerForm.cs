@@ -119,69 +119,69 @@ namespace paraCraft2
             adjustSliderLimits();
 
             //Parse inputs and save them in variables
-            bool parseOk1 = double.TryParse(hullLengthInput.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out loa_inputval);
-            bool parseOk2 = double.TryParse(maxBeamInput.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bmax_inputval);
-            bool parseOk3 = double.TryParse(stemHeightInput.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out hk_inputval);
-            bool parseOk4 = double.TryParse(forefoot_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out foreFoot_inputval);
-            bool parseOk5 = double.TryParse(rocker_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rocker_inputval);
-            bool parseOk6 = double.TryParse(stemAngle_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out stemAngle_inputval);
+            double.TryParse(hullLengthInput.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out loa_inputval);
+            double.TryParse(maxBeamInput.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bmax_inputval);
+            double.TryParse(stemHeightInput.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out hk_inputval);
+            double.TryParse(forefoot_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out foreFoot_inputval);
+            double.TryParse(rocker_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rocker_inputval);
+            double.TryParse(stemAngle_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out stemAngle_inputval);
 
-            bool parseOk7 = double.TryParse(beamAtTransom_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bt_inputval);
-            bool parseOk8 = double.TryParse(maxbeamPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out maxBeamPos_inputval);
-            bool parseOk9 = double.TryParse(sheerHeightAtTransom_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out ht_inputval);
-            bool parseOk10 = double.TryParse(bowFullness_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bowFullness_inputval);
+            double.TryParse(beamAtTransom_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bt_inputval);
+            double.TryParse(maxbeamPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out maxBeamPos_inputval);
+            double.TryParse(sheerHeightAtTransom_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out ht_inputval);
+            double.TryParse(bowFullness_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bowFullness_inputval);
 
-            bool parseOk11 = double.TryParse(lc_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out lc_inputval);
-            bool parseOk12 = double.TryParse(chineHeight_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out hc_inputval);
-            bool parseOk13 = double.TryParse(chineBeam_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bc_inputval);
-            bool parseOk14 = double.TryParse(chineFlat_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out cflat_inputval);
-            bool parseOk15 = double.TryParse(chineAngle_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out chineAngle_inputval);
-            bool parseOk16 = double.TryParse(chineFullness_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out chineFullness_inputval);
+            double.TryParse(lc_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out lc_inputval);
+            double.TryParse(chineHeight_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out hc_inputval);
+            double.TryParse(chineBeam_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bc_inputval);
+            double.TryParse(chineFlat_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out cflat_inputval);
+            double.TryParse(chineAngle_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out chineAngle_inputval);
+            double.TryParse(chineFullness_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out chineFullness_inputval);
 
-            bool parseOk17 = double.TryParse(bx_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bx_inputval);
-            bool parseOk18 = double.TryParse(bxLocation_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out xLocation_inputval);
-            bool parseOk19 = double.TryParse(beta_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out beta_inputval);
+            double.TryParse(bx_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out bx_inputval);
+            double.TryParse(bxLocation_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out xLocation_inputval);
+            double.TryParse(beta_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out beta_inputval);
 
-            bool parseOk20 = double.TryParse(sideCurvatureYFactor_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out sideCurvatureY_inputval);
-            bool parseOk21 = double.TryParse(sideCurvatureZFactor_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out sideCurvatureZ_inputval);
-            bool parseOk22 = double.TryParse(sideChineWidth_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out sideChineWidth_inputval);
-            bool parseOk23 = double.TryParse(sideChineDepth_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out sideChineDepth_inputval);
+            double.TryParse(sideCurvatureYFactor_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out sideCurvatureY_inputval);
+            double.TryParse(sideCurvatureZFactor_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out sideCurvatureZ_inputval);
+            double.TryParse(sideChineWidth_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out sideChineWidth_inputval);
+            double.TryParse(sideChineDepth_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out sideChineDepth_inputval);
 
 
-            bool parseOk24 = double.TryParse(stepPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out stepPos_inputval);
-            bool parseOk25 = double.TryParse(stepDepth_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out stepDepth_inputval);
-            bool parseOk26 = double.TryParse(stepAngle_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out stepAngle_inputval);
+            double.TryParse(stepPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out stepPos_inputval);
+            double.TryParse(stepDepth_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out stepDepth_inputval);
+            double.TryParse(stepAngle_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out stepAngle_inputval);
 
             //advanced
-            bool parseOk27 = int.TryParse(numOfStations_input.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out numOfStations_inputval);
-            bool parseOk28 = double.TryParse(waterlineDistance_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out waterlineDistance_inputval);
-            bool parseOk29 = double.TryParse(buttockDistance_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out buttockDistance_inputval);
+            int.TryParse(numOfStations_input.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out numOfStations_inputval);
+            double.TryParse(waterlineDistance_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out waterlineDistance_inputval);
+            double.TryParse(buttockDistance_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out buttockDistance_inputval);
 
             //Maxipropeller tunnel
-            bool parseOk30 = double.TryParse(tunnelDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out tunnelDiameter_inputval);
-            bool parseOk31 = double.TryParse(thrusterLongPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out thrusterLongPos_inputval);
-            bool parseOk32 = double.TryParse(thrusterVerticalPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out thrusterVertPos_inputval);
-            bool parseOk33 = double.TryParse(shaftAngle_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out shaftAngle_inputval);
+            double.TryParse(tunnelDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out tunnelDiameter_inputval);
+            double.TryParse(thrusterLongPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out thrusterLongPos_inputval);
+            double.TryParse(thrusterVerticalPos_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out thrusterVertPos_inputval);
+            double.TryParse(shaftAngle_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out shaftAngle_inputval);
 
             //propellers
-            bool parseOk34 = double.TryParse(propDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discDiameter_inputval);
-            bool parseOk35 = double.TryParse(propDistFromTransom_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discDistFromTransom_inputval);
-            bool parseOk36 = double.TryParse(propDistFromCL_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discDistFromCL_inputval);
-            bool parseOk37 = double.TryParse(propHubZ_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discHubZ_inputval);
-            bool parseOk38 = double.TryParse(shaftDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out shaftDiameter_inputval);
-            bool parseOk39 = double.TryParse(discThickness_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discThickness_inputval);
+            double.TryParse(propDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discDiameter_inputval);
+            double.TryParse(propDistFromTransom_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discDistFromTransom_inputval);
+            double.TryParse(propDistFromCL_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discDistFromCL_inputval);
+            double.TryParse(propHubZ_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discHubZ_inputval);
+            double.TryParse(shaftDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out shaftDiameter_inputval);
+            double.TryParse(discThickness_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out discThickness_inputval);
 
             //Rudders
-            bool parseOk40 = double.TryParse(bladeChord_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderBladeChord_inputval);
-            bool parseOk41 = double.TryParse(bladeSpan_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderBladeSpan_inputval);
-            bool parseOk42 = double.TryParse(rudderBalance_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderBalance_inputval);
-            bool parseOk43 = double.TryParse(rudderRake_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderRake_inputval);
-            bool parseOk44 = double.TryParse(rudderRadius_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderRadius_inputval);
-            bool parseOk45 = double.TryParse(ruddersDistFromTransom_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderDistFromTransom_inputval);
-            bool parseOk46 = double.TryParse(ruddersDistFromCL_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderDistFromCL_inputval);
-            bool parseOk47 = double.TryParse(bladeThickness_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderThickness_inputval);
-            bool parseOk48 = double.TryParse(rudderShaftDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderShaftDiameter_inputval);
-            bool parseOk49 = double.TryParse(shaftLength_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderShaftLength_inputval);
+            double.TryParse(bladeChord_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderBladeChord_inputval);
+            double.TryParse(bladeSpan_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderBladeSpan_inputval);
+            double.TryParse(rudderBalance_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderBalance_inputval);
+            double.TryParse(rudderRake_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderRake_inputval);
+            double.TryParse(rudderRadius_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderRadius_inputval);
+            double.TryParse(ruddersDistFromTransom_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderDistFromTransom_inputval);
+            double.TryParse(ruddersDistFromCL_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderDistFromCL_inputval);
+            double.TryParse(bladeThickness_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderThickness_inputval);
+            double.TryParse(rudderShaftDiameter_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderShaftDiameter_inputval);
+            double.TryParse(shaftLength_input.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out rudderShaftLength_inputval);
 
             //Normalise some user inputs between 0-1 because of sliders
             foreFoot_inputval = 0.01 * foreFoot_inputval;

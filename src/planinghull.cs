@@ -311,11 +311,11 @@ namespace paraCraft2
             if (sideIsCurved == true)
             {
                 //get the point in the middle between c0_o and s0 of outer curve to use it for outer transom section.
-                Point3d centerOuter = ((Curve)NurbsCurve.Create(false, 1, new Point3d[] { c0_o, s0 })).PointAt(0.5);
+                Point3d centerOuter = NurbsCurve.Create(false, 1, new Point3d[] { c0_o, s0 }).PointAt(0.5);
 
                 // The mid-point of the topside line is scaled outward by the side curvature
                 // factors, e.g. sideCurvature_y=0.1 moves its Y 10% further from the centreline.
-                Point3d divOuter = new Point3d(Convert.ToDouble(centerOuter.X), Convert.ToDouble(centerOuter.Y) * (1 + (sideCurvature_y)), Convert.ToDouble(centerOuter.Z) * (1 + (sideCurvature_z)));
+                Point3d divOuter = new Point3d(centerOuter.X, centerOuter.Y * (1 + sideCurvature_y), centerOuter.Z * (1 + sideCurvature_z));
 
                 NurbsCurve e0Outer = NurbsCurve.Create(false, 2, new Point3d[] { c0_o, divOuter, s0 });
 
@@ -435,7 +435,7 @@ namespace paraCraft2
                 if (!sideHasChine)
                 {
                     int o0 = 0;
-                    c = ((Surface)NurbsSurface.CreateNetworkSurface(new Curve[] { getOuterChineCurve(), getSheerCurve(), getTransomSection()[2], getForefootCurves()[2] }, 1, tolerance, tolerance, tolerance, out o0)).ToBrep();
+                    c = NurbsSurface.CreateNetworkSurface(new Curve[] { getOuterChineCurve(), getSheerCurve(), getTransomSection()[2], getForefootCurves()[2] }, 1, tolerance, tolerance, tolerance, out o0).ToBrep();
 
                 }
                 else
@@ -467,7 +467,7 @@ namespace paraCraft2
 
                     // Closes the ledge between the two sweeps with a patch bounded by their facing
                     // edges and the transom notch line.
-                    Brep ChineEdgeBottom = ((Surface)NurbsSurface.CreateNetworkSurface(new Curve[] { ChineEdgeTop.Edges[2], ChineEdgeMid.Edges[0], transomChine }, 1, tolerance, tolerance, tolerance, out o0)).ToBrep();
+                    Brep ChineEdgeBottom = NurbsSurface.CreateNetworkSurface(new Curve[] { ChineEdgeTop.Edges[2], ChineEdgeMid.Edges[0], transomChine }, 1, tolerance, tolerance, tolerance, out o0).ToBrep();
 
                     c = Brep.JoinBreps(new Brep[] { ChineEdgeTop, ChineEdgeBottom, ChineEdgeMid }, tolerance)[0];
 
@@ -731,7 +731,7 @@ namespace paraCraft2
         {
             // Spacing divides loa into numOfSections+1 gaps. The preallocated array is replaced by
             // the contour result, whose count can differ.
-            double stationDistance = loa / ((double)numOfSections + 1.0);
+            double stationDistance = loa / (numOfSections + 1.0);
             Curve[] stations = new Curve[numOfSections];
             stations = Rhino.Geometry.Brep.CreateContourCurves(getBasicHullModel(), new Point3d(0, 0, 0), new Point3d(loa, 0, 0), stationDistance);
 
