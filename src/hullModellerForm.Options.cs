@@ -730,7 +730,7 @@ namespace paraCraft2
 
         private void about_button_Click(object sender, EventArgs e)
         {
-            paraCraft2.Util_classes.aboutForm about = new paraCraft2.Util_classes.aboutForm(this);
+            aboutForm about = new aboutForm(this);
             about.Show();
         }
 

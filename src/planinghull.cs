@@ -393,10 +393,6 @@ namespace paraCraft2
                 Curve transom = NurbsCurve.Create(false, 1, new Point3d[] { s0, c0_o });
                 Point3d frontChine = transom.PointAt(front_pos);
 
-                Point3d frontChineEdge = new Point3d(frontChine.X, frontChine.Y - sideChineWidth, frontChine.Z);
-
-                Curve transomChine = NurbsCurve.Create(false, 1, new Point3d[] { frontChineEdge, frontChine });
-
                 Curve chineTransom = NurbsCurve.Create(false, 1, new Point3d[] { frontChine, s0 });
 
                 Curve chineSide = NurbsCurve.Create(false, 1, new Point3d[] { c0_o, new Point3d(frontChine.X, frontChine.Y - sideChineWidth, frontChine.Z) });
